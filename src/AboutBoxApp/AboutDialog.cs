@@ -27,7 +27,6 @@ namespace AboutBoxApp
             // This runs before InitializeComponent, so it happens before any control or designer
             // string lookup exists. Keep it first.
             InitializeSharedState();
-            wqvIrWqPWYXNG2tlq76(this);
             // The assembly texts below overwrite the placeholder Text values the designer
             // assigned, so they must come after this call.
             InitializeComponent();

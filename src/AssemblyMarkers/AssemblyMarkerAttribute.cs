@@ -14,7 +14,6 @@ namespace AssemblyMarkers
             // The guard runs before the hook, and this can happen during reflection over the
             // assembly's own attributes.
             InvokeGuard();
-            BsrJRBQAuMWfGBSD9bi(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsEnabled() => true;

@@ -13,7 +13,6 @@ namespace BroadMarkers
             // Like the other marker attributes, the guard runs before the instance hook whenever
             // reflection materializes this attribute.
             InvokeGuard();
-            Tb8yakQcxFWSOZCwrYf(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsEnabled() => true;

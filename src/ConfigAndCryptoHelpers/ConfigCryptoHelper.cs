@@ -17,7 +17,6 @@ namespace ConfigAndCryptoHelpers
             // The guard must run before the per-instance hook so the hook works on an already
             // initialized state.
             InvokeGuard();
-            vxS0xrQwXGqv5sfbOM5(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void InvokeGuard()
@@ -44,7 +43,7 @@ namespace ConfigAndCryptoHelpers
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object Decrypt(object text, object key, object iv)
         {
-            return Crypto.DesCipher.ggp3XseadK(text, key, iv);
+            return Crypto.DesCipher.DecryptDes(text, key, iv);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object FromBase64(object text) => Convert.FromBase64String((string)text);
@@ -63,6 +62,28 @@ namespace ConfigAndCryptoHelpers
         internal static void InitializeArray(object array, RuntimeFieldHandle field)
         {
             System.Runtime.CompilerServices.RuntimeHelpers.InitializeArray((Array)array, field);
+        }
+        /// <summary>
+        /// The licence type read at start: 7 when the stored licence is a valid signature of this
+        /// machine's disk serial, 0 when it is absent, malformed or not verified.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal static int TFXQsmJBQc()
+        {
+            try
+            {
+                object stored = GetAppSetting(GetAppSettings(), StringTable.ColumnNameLookup.GetString(2094));
+                object license = Decrypt(stored, StringTable.ColumnNameLookup.GetString(2122), LicenseActivation.ActivationForm.desKey);
+                object signature = FromBase64(license);
+                object data = EncodeText(GetDefaultEncoding(), GetKeyProvider());
+                RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
+                ImportKeyXml(rsa, StringTable.ColumnNameLookup.GetString(1604));
+                return VerifySignature(rsa, data, StringTable.ColumnNameLookup.GetString(2142), signature) ? 7 : 0;
+            }
+            catch
+            {
+                return 0;
+            }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool VerifySignature(object rsa, object data, object hashAlgorithm, object signature) => ((RSACryptoServiceProvider)rsa).VerifyData((byte[])data, hashAlgorithm, (byte[])signature);

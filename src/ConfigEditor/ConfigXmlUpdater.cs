@@ -51,7 +51,6 @@ namespace ConfigEditor
         public ConfigXmlUpdater()
         {
             InitializeRuntime();
-            PhvcvLlu5yVoH8Hy0ho(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -145,7 +144,6 @@ namespace StateSupport
         public RuntimeState()
         {
             InitializeState();
-            s6flRTlNDRONXAARtvU(this);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

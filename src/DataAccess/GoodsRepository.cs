@@ -26,7 +26,7 @@ namespace DataAccess
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool AlwaysFalse() => false;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool CallContainsId(object store, int id) => ((SqliteGoodsRepository)store).DeleteById(id);
+        internal static bool CallContainsId(object store, int id) => ((SqliteGoodsRepository)store).ExistsById(id);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<Goods> ToGoodsList(DataTable table)
         {
@@ -95,7 +95,7 @@ namespace DataAccess
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Delete(int id) => CallDelete(repository, id);
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool CallDelete(object store, int id) => ((SqliteGoodsRepository)store).ExistsById(id);
+        internal static bool CallDelete(object store, int id) => ((SqliteGoodsRepository)store).DeleteById(id);
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool ExistsByName(string name) => CallExistsByName(repository, name);
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -182,7 +182,6 @@ namespace DataAccess
             // created.
             TouchGuard();
             repository = new SqliteGoodsRepository();
-            IRd3XdSvZMDWy3UcFBt(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void TouchGuard()

@@ -24,7 +24,6 @@ namespace GoodsEditor
 
         public GoodsEditForm()
         {
-            PrepareForm(this);
             InitializeComponent();
             InitializeAddMode();
         }
@@ -34,7 +33,6 @@ namespace GoodsEditor
         /// </summary>
         public GoodsEditForm(int id)
         {
-            PrepareForm(this);
             InitializeComponent();
             goodsId = id;
             InitializeEditMode();

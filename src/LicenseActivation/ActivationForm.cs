@@ -18,7 +18,10 @@ namespace LicenseActivation
 	{
 		private Button activateButton;
 
-		private static object desKey;
+		/// <summary>
+		/// The DES IV of the machine code and of the stored licence; ConfigCryptoHelper.TFXQsmJBQc reads the licence back with it.
+		/// </summary>
+		internal static object desKey = new byte[] { 0x3A, 0x71, 0xC4, 0x0E, 0x95, 0x2B, 0xD8, 0x66 };
 
 		private int activationStatus;
 

@@ -13,7 +13,6 @@ namespace MarkerAttributes
             // Runs on every instance created, which happens each time the attribute is read
             // through reflection.
             InvokeGuard();
-            uRBCmOQ7ASU3oUFV1bT(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsEnabled() => true;

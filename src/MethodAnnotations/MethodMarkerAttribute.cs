@@ -13,7 +13,6 @@ namespace MethodAnnotations
             // Attribute instances are built whenever reflection reads them, so this runs once per
             // read.
             InvokeGuard();
-            aopCyZQQkaipmD8oC8b(this);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsEnabled() => true;

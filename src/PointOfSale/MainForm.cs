@@ -63,7 +63,6 @@ namespace PointOfSale
             InitializeDatabase();
             // Printing is on by default, and nothing in this class turns it off.
             this.printEnabled = true;
-            yAbB1gtv7FCpouMkAP5(this);
             InitializeComponent();
             InitializeData();
         }
@@ -1191,7 +1190,7 @@ namespace PointOfSale
 
         internal static void SetFormMode(object o, int ai)
         {
-            ((ActivationForm)o).A8v38KQNQj(ai);
+            ((ActivationForm)o).ActivationStatus = ai;
         }
 
         internal static int GetLicenseType()

@@ -21,7 +21,6 @@ namespace PrinterSetup
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PrinterSetupForm()
         {
-            rOiDBcM4lyloS25mfUo(this);
             // Controls must exist before LoadPrinters fills the combo box.
             this.InitializeComponent();
             this.LoadPrinters();

@@ -41,7 +41,6 @@ namespace RecordManagement
         {
             // Startup tasks run first, before this form's own setup or any control is created.
             RunStartupTasks();
-            DdP9j2gWQowDIQE8s5l(this);
             // Controls and the binding source must exist before InitializeData binds the grid and
             // loads rows.
             this.InitializeComponent();

@@ -275,7 +275,6 @@ namespace SettingsStorage
         public SettingsRepository()
         {
             InitializeDatabase();
-            fmRFpWnGkeSqK5pVdY9(this);
         }
         #endregion
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,11 @@
+namespace fjyXm385aAheloYx8n
+{
+    /// <summary>
+    /// Whether GoodsEditForm adds a new product or edits a stored one.
+    /// </summary>
+    internal enum EditMode
+    {
+        Add,
+        Edit
+    }
+}
