@@ -158,6 +158,8 @@ namespace RecordManagement
         private void InitializeData()
         {
             this.goodsRepository = new DataAccess.GoodsRepository();
+            // Mono's grid makes its columns only when bound to a source that already has them.
+            SetBindingDataSource(this.bindingSource, GetTableAt(GetTables(GetDataSet(this.goodsRepository)), 0));
             // The grid is bound once, to the binding source. Later reloads only swap the binding
             // source's table, so the grid stays bound across refreshes.
             SetDataSource(this.dataGridView, this.bindingSource);

@@ -1,0 +1,102 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Windows.Forms;
+using DataAccess;
+using Eldano.Model;
+using GoodsEditor;
+using RecordManagement;
+using SettingsStorage;
+using Xunit;
+
+namespace PointOfSale.Tests
+{
+    public class GoodsTests : FreshDatabase
+    {
+        /// <summary>
+        /// Fills GoodsEditForm's boxes and presses OK, as a person would; returns the new row's id.
+        /// </summary>
+        private static int SaveThroughForm(GoodsEditForm form, string name, string price)
+        {
+            Field<TextBox>(form, "txtName").Text = name;
+            Field<TextBox>(form, "txtPrice").Text = price;
+            Invoke(form, "btnOK_Click");
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            DataTable table = new GoodsRepository().QueryDataSet("goodName='" + name + "'").Tables[0];
+            return Convert.ToInt32(table.Rows[0]["goodID"]);
+        }
+
+        [Fact]
+        public void GoodsAddedThroughTheEditFormAreListedByTheRecordsForm()
+        {
+            using (GoodsEditForm form = new GoodsEditForm())
+                SaveThroughForm(form, "Green tea", "2.5");
+
+            using (RecordsForm records = new RecordsForm())
+            {
+                DataGridView grid = Field<DataGridView>(records, "dataGridView");
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("Green tea", grid.Rows[0].Cells[1].Value);
+                Assert.Equal(2.5, Convert.ToDouble(grid.Rows[0].Cells[2].Value));
+                Assert.False(grid.Columns[0].Visible);
+                Assert.True(grid.Columns[1].Visible && grid.Columns[2].Visible);
+            }
+        }
+
+        [Fact]
+        public void EditingGoodsChangesNameAndPriceAndKeepsTheCreationDate()
+        {
+            int id;
+            using (GoodsEditForm form = new GoodsEditForm())
+                id = SaveThroughForm(form, "Coffee", "3");
+            Goods before = new GoodsRepository().GetById(id);
+
+            using (GoodsEditForm form = new GoodsEditForm(id))
+            {
+                Assert.Equal("Coffee", Field<TextBox>(form, "txtName").Text);
+                Assert.Equal(id, SaveThroughForm(form, "Espresso", "4.25"));
+            }
+
+            Goods after = new GoodsRepository().GetById(id);
+            Assert.Equal("Espresso", after.goodName);
+            Assert.Equal(4.25, after.goodPrice);
+            Assert.Equal(before.createDate, after.createDate);
+            Assert.Equal(1, new GoodsRepository().QueryAll().Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void DeletingGoodsAsTheRecordsFormDoesRemovesThem()
+        {
+            int id;
+            using (GoodsEditForm form = new GoodsEditForm())
+                id = SaveThroughForm(form, "Cake", "5");
+
+            Assert.True(RecordsForm.HasRowAt(new GoodsRepository(), id));
+
+            Assert.Null(new GoodsRepository().GetById(id));
+            Assert.Equal(0, new GoodsRepository().QueryAll().Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void NextIdIsTheLargestPlusOneAndOneForAnEmptyTable()
+        {
+            GoodsRepository goods = new GoodsRepository();
+            Assert.Equal(1, DatabaseHelper.OMQQZrbwct("goodID", "goods"));
+
+            goods.Add(new Goods { goodName = "Milk", goodPrice = 1 });
+            int last = goods.Add(new Goods { goodName = "Bread", goodPrice = 2 });
+
+            Assert.Equal(last + 1, DatabaseHelper.OMQQZrbwct("goodID", "goods"));
+        }
+
+        [Fact]
+        public void ExistsIsTrueOnlyForACountAboveZero()
+        {
+            int id = new GoodsRepository().Add(new Goods { goodName = "Milk", goodPrice = 1 });
+            string sql = "select count(1) from goods where goodID=@goodID";
+
+            Assert.True(DatabaseHelper.fSoQ8BZLKK(sql, new[] { new SQLiteParameter("@goodID", DbType.Int32) { Value = id } }));
+            Assert.False(DatabaseHelper.fSoQ8BZLKK(sql, new[] { new SQLiteParameter("@goodID", DbType.Int32) { Value = id + 1 } }));
+        }
+    }
+}
