@@ -13,8 +13,6 @@ namespace DataAccess2
     /// </summary>
     internal class SqliteGoodsRepository
     {
-        private const string Columns = "select goodID,goodName,goodPrice,createDate,modifyDate from goods";
-
         public SqliteGoodsRepository()
         {
             DatabaseHelper.kwSQFA93jc("create table if not exists goods(goodID integer primary key,goodName varchar(100),goodPrice double,createDate datetime,modifyDate datetime)");
@@ -46,11 +44,7 @@ namespace DataAccess2
         /// </summary>
         public DataSet GetPagedGoods(string strWhere, string orderBy, int startIndex, int endIndex)
         {
-            StringBuilder strSql = new StringBuilder(Columns);
-            if (strWhere.Trim() != "")
-            {
-                strSql.Append(" where " + strWhere);
-            }
+            StringBuilder strSql = Select(strWhere);
             strSql.Append(" order by " + (orderBy.Trim() != "" ? orderBy : "goodID"));
             strSql.Append(" limit @count offset @skip");
             return DatabaseHelper.i2uQD4dlV5(strSql.ToString(), new[] { Parameter("@count", DbType.Int32, endIndex - startIndex + 1), Parameter("@skip", DbType.Int32, startIndex - 1) });
@@ -80,7 +74,7 @@ namespace DataAccess2
         /// </summary>
         public Goods FindById(int id)
         {
-            DataSet ds = DatabaseHelper.i2uQD4dlV5(Columns + " where goodID=@goodID", new[] { Parameter("@goodID", DbType.Int32, id) });
+            DataSet ds = DatabaseHelper.i2uQD4dlV5(Select("goodID=@goodID").ToString(), new[] { Parameter("@goodID", DbType.Int32, id) });
             if (ds.Tables[0].Rows.Count == 0)
             {
                 return null;
@@ -101,12 +95,17 @@ namespace DataAccess2
         /// </summary>
         public DataSet SearchGoods(string strWhere)
         {
-            StringBuilder strSql = new StringBuilder(Columns);
+            return DatabaseHelper.gpRQC3smmK(Select(strWhere).ToString());
+        }
+
+        private static StringBuilder Select(string strWhere)
+        {
+            StringBuilder strSql = new StringBuilder("select goodID,goodName,goodPrice,createDate,modifyDate from goods");
             if (strWhere.Trim() != "")
             {
                 strSql.Append(" where " + strWhere);
             }
-            return DatabaseHelper.gpRQC3smmK(strSql.ToString());
+            return strSql;
         }
 
         private static SQLiteParameter[] Parameters(Goods model)

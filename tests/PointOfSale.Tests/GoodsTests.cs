@@ -8,6 +8,7 @@ using GoodsEditor;
 using RecordManagement;
 using SettingsStorage;
 using Xunit;
+using static PointOfSale.Tests.FormAccess;
 
 namespace PointOfSale.Tests
 {

@@ -5,10 +5,11 @@ using Crypto;
 using LicenseActivation;
 using StringTable;
 using Xunit;
+using static PointOfSale.Tests.FormAccess;
 
 namespace PointOfSale.Tests
 {
-    public class LicenceTests : FreshDatabase
+    public class LicenceTests
     {
         [Fact]
         public void LicenceTypeIsNotSevenWithoutAValidStoredLicence()

@@ -26,7 +26,13 @@ namespace PointOfSale.Tests
         {
             Directory.Delete(folder, true);
         }
+    }
 
+    /// <summary>
+    /// Reaches the forms' private controls and handlers, and sets settings in memory.
+    /// </summary>
+    internal static class FormAccess
+    {
         internal static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
