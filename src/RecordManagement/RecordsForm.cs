@@ -170,6 +170,9 @@ namespace RecordManagement
         private void LoadData()
         {
             DataSet dataSet = (DataSet)GetDataSet(this.goodsRepository);
+            // Mono's grid keeps its current row while the table is swapped; clearing the source
+            // first stops a shorter table from leaving it past the last row.
+            SetBindingDataSource(this.bindingSource, null);
             // Only the first table of the returned data set is shown. The column indexes below
             // assume that table has at least five columns; with fewer, the indexer throws
             // ArgumentOutOfRangeException.
@@ -268,6 +271,8 @@ namespace RecordManagement
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RecordsForm_Load(object o, EventArgs ai)
         {
+            // Mono's grid makes its columns again as the form loads, so they are laid out again.
+            this.LoadData();
         }
 
         internal static void RunStartupTasks()

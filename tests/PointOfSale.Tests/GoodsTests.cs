@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
+using System.Linq;
 using System.Windows.Forms;
 using DataAccess;
 using Eldano.Model;
@@ -35,12 +36,13 @@ namespace PointOfSale.Tests
 
             using (RecordsForm records = new RecordsForm())
             {
+                records.Show();
                 DataGridView grid = Field<DataGridView>(records, "dataGridView");
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("Green tea", grid.Rows[0].Cells[1].Value);
                 Assert.Equal(2.5, Convert.ToDouble(grid.Rows[0].Cells[2].Value));
-                Assert.False(grid.Columns[0].Visible);
-                Assert.True(grid.Columns[1].Visible && grid.Columns[2].Visible);
+                Assert.Equal(new[] { false, true, true, false, false }, new[] { 0, 1, 2, 3, 4 }.Select(i => grid.Columns[i].Visible));
+                Assert.Equal(200, grid.Columns[1].Width);
             }
         }
 
@@ -66,16 +68,26 @@ namespace PointOfSale.Tests
         }
 
         [Fact]
-        public void DeletingGoodsAsTheRecordsFormDoesRemovesThem()
+        public void DeletingTheLastListedGoodsAsTheRecordsFormDoesRemovesThemAndReloads()
         {
             int id;
             using (GoodsEditForm form = new GoodsEditForm())
+                SaveThroughForm(form, "Bun", "1");
+            using (GoodsEditForm form = new GoodsEditForm())
                 id = SaveThroughForm(form, "Cake", "5");
 
-            Assert.True(RecordsForm.HasRowAt(new GoodsRepository(), id));
+            using (RecordsForm records = new RecordsForm())
+            {
+                records.Show();
+                DataGridView grid = Field<DataGridView>(records, "dataGridView");
+                grid.CurrentCell = grid.Rows[1].Cells[1];
 
+                Assert.True(RecordsForm.HasRowAt(Field<object>(records, "goodsRepository"), id));
+                Invoke(records, "LoadData", new object[0]);
+
+                Assert.Equal(1, grid.Rows.Count);
+            }
             Assert.Null(new GoodsRepository().GetById(id));
-            Assert.Equal(0, new GoodsRepository().QueryAll().Tables[0].Rows.Count);
         }
 
         [Fact]

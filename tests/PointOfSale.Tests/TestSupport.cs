@@ -38,9 +38,9 @@ namespace PointOfSale.Tests
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
-        internal static void Invoke(object target, string method)
+        internal static void Invoke(object target, string method, object[] arguments = null)
         {
-            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, new object[] { null, EventArgs.Empty });
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, arguments ?? new object[] { null, EventArgs.Empty });
         }
 
         /// <summary>
