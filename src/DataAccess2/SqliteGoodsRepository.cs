@@ -66,7 +66,7 @@ namespace DataAccess2
 
         public bool ExistsByName(string name)
         {
-            return DatabaseHelper.fSoQ8BZLKK("select count(1) from goods where goodName=@goodName", new[] { Parameter("@goodName", DbType.String, name) });
+            return CountGoods(name) > 0;
         }
 
         /// <summary>
