@@ -17,13 +17,11 @@ namespace ConfigEditor
             // Modified mode writes only the settings changed here to the executable's
             // configuration file.
             SaveConfiguration(configuration, ConfigurationSaveMode.Modified);
-            RefreshSection(((string)@"connectionStrings"));
+            RefreshSection(((string)@"appSettings"));
 
             XmlDocument document = new XmlDocument();
-            // The suffix is joined straight onto the full executable path, not onto its directory,
-            // so the file name is built from the executable's own name. The same path is used
-            // again when saving.
-            LoadXml(document, ConcatStrings(GetExecutablePath(), ((string)"\\nLocalConfig.config")));
+            // The file sits in the executable's folder. The same path is used again when saving.
+            LoadXml(document, ConcatStrings(GetStartupPath(), ((string)"\\nLocalConfig.config")));
             XmlNode settingsNode = (XmlNode)SelectNode(document, StringTable.ColumnNameLookup.zeRtRU3Y2L(980));
             // The key is placed between single quotes in the XPath, so it selects the first add
             // element under settingsNode whose key attribute equals the key.
@@ -44,7 +42,7 @@ namespace ConfigEditor
                 AppendNode(settingsNode, added);
             }
             // The whole document is written back, including entries this method did not touch.
-            SaveXml(document, ConcatStrings(GetExecutablePath(), ((string)"\\nLocalConfig.config")));
+            SaveXml(document, ConcatStrings(GetStartupPath(), ((string)"\\nLocalConfig.config")));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -87,7 +85,7 @@ namespace ConfigEditor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetExecutablePath() => Application.ExecutablePath;
+        internal static object GetStartupPath() => Application.StartupPath;
 
         /// <summary>
         /// Both arguments must be strings, or the casts throw.
