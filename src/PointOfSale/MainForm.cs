@@ -90,11 +90,12 @@ namespace PointOfSale
             this.buttonCalculate_Click(null, null);
             if (GetRowCount(gridView.Rows) > 1)
             {
-                PrintSale();
-                // The grid and summary are cleared only after printing has been attempted. When
-                // the printer port cannot be opened, PrintSale returns quietly and the sale is
-                // still cleared.
-                this.buttonNewSale_Click(null, null);
+                // The grid and summary are cleared only once the receipt has printed. When the
+                // printer port cannot be opened, PrintSale returns false and the sale stays.
+                if (PrintSale())
+                {
+                    this.buttonNewSale_Click(null, null);
+                }
                 return;
             }
             ShowMessage(ColumnNameLookup.zeRtRU3Y2L(10102), ColumnNameLookup.zeRtRU3Y2L(7238), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -683,7 +684,7 @@ namespace PointOfSale
         /// from 5592. Otherwise the Windows default printer reported by a new PrintDocument is
         /// used.
         /// </summary>
-        private void PrintSale()
+        private bool PrintSale()
         {
             string printerType = (string)GetAppSetting(GetAppSettings(), ColumnNameLookup.zeRtRU3Y2L(8018));
             string printerName;
@@ -699,11 +700,12 @@ namespace PointOfSale
             // When the port cannot be opened, nothing prints and no message is shown here.
             if (!CheckPrinter(printerDriver, printerName))
             {
-                return;
+                return false;
             }
             PrintReceipts();
             // The port is closed after every sale, so each checkout opens it again.
             InitializePrinter(printerDriver);
+            return true;
         }
 
         private void menuItemAbout_Click(object sender, EventArgs e)
