@@ -103,13 +103,16 @@ namespace PointOfSale.Tests
         }
 
         [Fact]
-        public void ExistsIsTrueOnlyForACountAboveZero()
+        public void ExistsIsTrueOnlyForACountAboveZeroAndKeepsTheRow()
         {
-            int id = new GoodsRepository().Add(new Goods { goodName = "Milk", goodPrice = 1 });
+            GoodsRepository goods = new GoodsRepository();
+            int id = goods.Add(new Goods { goodName = "Milk", goodPrice = 1 });
             string sql = "select count(1) from goods where goodID=@goodID";
 
             Assert.True(DatabaseHelper.fSoQ8BZLKK(sql, new[] { new SQLiteParameter("@goodID", DbType.Int32) { Value = id } }));
             Assert.False(DatabaseHelper.fSoQ8BZLKK(sql, new[] { new SQLiteParameter("@goodID", DbType.Int32) { Value = id + 1 } }));
+            Assert.True(goods.ContainsId(id));
+            Assert.NotNull(goods.GetById(id));
         }
     }
 }
