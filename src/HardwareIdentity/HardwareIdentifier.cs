@@ -82,7 +82,8 @@ namespace HardwareIdentity
 				string sSerial = null;
 			
 				searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
-				ManagementObjectCollection.ManagementObjectEnumerator drives = (ManagementObjectCollection.ManagementObjectEnumerator)searcher.Get().GetEnumerator();
+				ManagementObjectCollection found = searcher.Get();
+				ManagementObjectCollection.ManagementObjectEnumerator drives = (ManagementObjectCollection.ManagementObjectEnumerator)found.GetEnumerator();
 				try
 				{
 					// Only the first drive returned is read. If there are no drives, the result is
@@ -90,13 +91,15 @@ namespace HardwareIdentity
 					if(drives.MoveNext())
 					{
 						ManagementObject drive = (ManagementObject)drives.Current;
-						sSerial = ((drive)["SerialNumber"]).ToString().Trim();
+						sSerial = ((drive)["SerialNumber"])?.ToString().Trim();
 					}
 				}
 				finally
 				{
 					// Disposing the enumerator releases the WMI objects it holds.
 					if(drives != null) drives.Dispose();
+					found.Dispose();
+					searcher.Dispose();
 				}
 				return sSerial;
 			}
@@ -106,18 +109,21 @@ namespace HardwareIdentity
 			string sSerial = null;
 			
 			searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
-			ManagementObjectCollection.ManagementObjectEnumerator drives=(ManagementObjectCollection.ManagementObjectEnumerator)searcher.Get().GetEnumerator();
+			ManagementObjectCollection found = searcher.Get();
+			ManagementObjectCollection.ManagementObjectEnumerator drives=(ManagementObjectCollection.ManagementObjectEnumerator)found.GetEnumerator();
 			try
 			{
 				if(drives.MoveNext())
 				{
 					ManagementObject drive=(ManagementObject)drives.Current;
-					sSerial=((drive)["SerialNumber"]).ToString().Trim();
+					sSerial=((drive)["SerialNumber"])?.ToString().Trim();
 				}
 			}
 			finally
 			{
 				if(drives!=null) drives.Dispose();
+				found.Dispose();
+				searcher.Dispose();
 			}
 			return sSerial;
 		}

@@ -212,6 +212,7 @@ namespace RecordManagement
             {
                 this.LoadData();
             }
+            editForm.Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -254,6 +255,7 @@ namespace RecordManagement
             {
                 this.LoadData();
             }
+            editForm.Dispose();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

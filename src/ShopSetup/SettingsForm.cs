@@ -87,7 +87,7 @@ namespace ShopSetup
 			this.lblCashier.Name = "店铺名称";
 			this.lblCashier.Size = new Size(53, 12);
 			this.lblCashier.TabIndex = 2;
-			this.lblCashier.Text = "店铺名称";
+			this.lblCashier.Text = "收银员";
 			this.txtCashier.Location = new Point(100, 54);
 			this.txtCashier.Name = "shopName";
 			this.txtCashier.Size = new Size(116, 21);
@@ -190,6 +190,7 @@ namespace ShopSetup
 			this.chkClearList.TabIndex = 19;
 			this.chkClearList.Text = "可打窗口周期统计";
 			this.chkClearList.UseVisualStyleBackColor = true;
+			this.chkClearList.CheckedChanged += this.chkClearList_CheckedChanged;
 			this.chkPrintSmallTotal.AutoSize = true;
 			this.chkPrintSmallTotal.Location = new Point(169, 287);
 			this.chkPrintSmallTotal.Name = "打印口令小票";
@@ -310,6 +311,11 @@ namespace ShopSetup
 			// field is rewritten, so all of them must be filled here.
 			setting.settingID = 1;
 			this.settingRepository.Update(setting);
+		}
+
+		private void chkClearList_CheckedChanged(object o, EventArgs e)
+		{
+			this.isChanged = true;
 		}
 
 		private void numPrintNum_ValueChanged(object o, EventArgs e)
