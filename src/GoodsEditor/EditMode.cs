@@ -1,4 +1,4 @@
-namespace fjyXm385aAheloYx8n
+namespace GoodsEditor
 {
     /// <summary>
     /// Whether GoodsEditForm adds a new product or edits a stored one.

@@ -1,6 +1,5 @@
 using CCWin;
 using DataAccess;
-using fjyXm385aAheloYx8n;
 using Eldano.Model;
 using System;
 using System.ComponentModel;
