@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Data;
-using DataAccess2;
 using Eldano.Model;
 
 namespace DataAccess

@@ -5,7 +5,7 @@ using System.Text;
 using Eldano.Model;
 using SettingsStorage;
 
-namespace DataAccess2
+namespace DataAccess
 {
     /// <summary>
     /// GoodsRepository's store: the goods table, created where missing. Conditions and orders
