@@ -15,27 +15,27 @@ namespace DataAccess
     {
         public SqliteGoodsRepository()
         {
-            DatabaseHelper.kwSQFA93jc("create table if not exists goods(goodID integer primary key,goodName varchar(100),goodPrice double,createDate datetime,modifyDate datetime)");
+            DatabaseHelper.ExecuteSql("create table if not exists goods(goodID integer primary key,goodName varchar(100),goodPrice double,createDate datetime,modifyDate datetime)");
         }
 
         public int CountAll()
         {
-            return Convert.ToInt32(DataConverter.UCBHJXk7l("select count(1) from goods"));
+            return Convert.ToInt32(DataConverter.GetSingle("select count(1) from goods"));
         }
 
         public bool ExistsById(int id)
         {
-            return DatabaseHelper.fSoQ8BZLKK("select count(1) from goods where goodID=@goodID", new[] { Parameter("@goodID", DbType.Int32, id) });
+            return DatabaseHelper.Exists("select count(1) from goods where goodID=@goodID", new[] { Parameter("@goodID", DbType.Int32, id) });
         }
 
         public bool DeleteById(int id)
         {
-            return DatabaseHelper.DacQfUHQfC("delete from goods where goodID=@goodID", new[] { Parameter("@goodID", DbType.Int32, id) }) > 0;
+            return DatabaseHelper.ExecuteSql("delete from goods where goodID=@goodID", new[] { Parameter("@goodID", DbType.Int32, id) }) > 0;
         }
 
         public int CountGoods(string name)
         {
-            return Convert.ToInt32(DataConverter.UCBHJXk7l("select count(1) from goods where goodName=@goodName", new[] { Parameter("@goodName", DbType.String, name) }));
+            return Convert.ToInt32(DataConverter.GetSingle("select count(1) from goods where goodName=@goodName", new[] { Parameter("@goodName", DbType.String, name) }));
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace DataAccess
             StringBuilder strSql = Select(strWhere);
             strSql.Append(" order by " + (orderBy.Trim() != "" ? orderBy : "goodID"));
             strSql.Append(" limit @count offset @skip");
-            return DatabaseHelper.i2uQD4dlV5(strSql.ToString(), new[] { Parameter("@count", DbType.Int32, endIndex - startIndex + 1), Parameter("@skip", DbType.Int32, startIndex - 1) });
+            return DatabaseHelper.Query(strSql.ToString(), new[] { Parameter("@count", DbType.Int32, endIndex - startIndex + 1), Parameter("@skip", DbType.Int32, startIndex - 1) });
         }
 
         /// <summary>
@@ -55,13 +55,13 @@ namespace DataAccess
         /// </summary>
         public int SaveGoods(Goods model)
         {
-            object id = DataConverter.UCBHJXk7l("insert into goods(goodName,goodPrice,createDate,modifyDate) values(@goodName,@goodPrice,@createDate,@modifyDate);select last_insert_rowid()", Parameters(model));
+            object id = DataConverter.GetSingle("insert into goods(goodName,goodPrice,createDate,modifyDate) values(@goodName,@goodPrice,@createDate,@modifyDate);select last_insert_rowid()", Parameters(model));
             return Convert.ToInt32(id);
         }
 
         public bool UpdateGoods(Goods model)
         {
-            return DatabaseHelper.DacQfUHQfC("update goods set goodName=@goodName,goodPrice=@goodPrice,createDate=@createDate,modifyDate=@modifyDate where goodID=@goodID", Parameters(model)) > 0;
+            return DatabaseHelper.ExecuteSql("update goods set goodName=@goodName,goodPrice=@goodPrice,createDate=@createDate,modifyDate=@modifyDate where goodID=@goodID", Parameters(model)) > 0;
         }
 
         public bool ExistsByName(string name)
@@ -74,7 +74,7 @@ namespace DataAccess
         /// </summary>
         public Goods FindById(int id)
         {
-            DataSet ds = DatabaseHelper.i2uQD4dlV5(Select("goodID=@goodID").ToString(), new[] { Parameter("@goodID", DbType.Int32, id) });
+            DataSet ds = DatabaseHelper.Query(Select("goodID=@goodID").ToString(), new[] { Parameter("@goodID", DbType.Int32, id) });
             if (ds.Tables[0].Rows.Count == 0)
             {
                 return null;
@@ -95,7 +95,7 @@ namespace DataAccess
         /// </summary>
         public DataSet SearchGoods(string strWhere)
         {
-            return DatabaseHelper.gpRQC3smmK(Select(strWhere).ToString());
+            return DatabaseHelper.Query(Select(strWhere).ToString());
         }
 
         private static StringBuilder Select(string strWhere)

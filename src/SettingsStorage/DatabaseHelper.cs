@@ -30,25 +30,25 @@ namespace SettingsStorage
         /// <summary>
         /// The largest value of the field in the table, plus 1; 1 for an empty table.
         /// </summary>
-        public static int OMQQZrbwct(string field, string table)
+        public static int GetMaxId(string field, string table)
         {
-            object max = DataConverter.UCBHJXk7l("select max(" + field + ") from " + table);
+            object max = DataConverter.GetSingle("select max(" + field + ") from " + table);
             return max == null ? 1 : Convert.ToInt32(max) + 1;
         }
 
         /// <summary>
         /// Whether the query's first value is a count above zero.
         /// </summary>
-        public static bool fSoQ8BZLKK(string sql, SQLiteParameter[] parameters)
+        public static bool Exists(string sql, SQLiteParameter[] parameters)
         {
-            object count = DataConverter.UCBHJXk7l(sql, parameters);
+            object count = DataConverter.GetSingle(sql, parameters);
             return count != null && Convert.ToInt32(count) > 0;
         }
 
         /// <summary>
         /// Runs the statement and returns the number of rows it changed.
         /// </summary>
-        public static int DacQfUHQfC(string sql, SQLiteParameter[] parameters)
+        public static int ExecuteSql(string sql, SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = OpenConnection())
             using (SQLiteCommand command = CreateCommand(connection, sql, parameters))
@@ -57,12 +57,12 @@ namespace SettingsStorage
             }
         }
 
-        public static int kwSQFA93jc(string sql)
+        public static int ExecuteSql(string sql)
         {
-            return DacQfUHQfC(sql, null);
+            return ExecuteSql(sql, null);
         }
 
-        public static DataSet i2uQD4dlV5(string sql, SQLiteParameter[] parameters)
+        public static DataSet Query(string sql, SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = OpenConnection())
             using (SQLiteCommand command = CreateCommand(connection, sql, parameters))
@@ -74,9 +74,9 @@ namespace SettingsStorage
             }
         }
 
-        public static DataSet gpRQC3smmK(string sql)
+        public static DataSet Query(string sql)
         {
-            return i2uQD4dlV5(sql, null);
+            return Query(sql, null);
         }
     }
 
@@ -85,12 +85,12 @@ namespace SettingsStorage
         /// <summary>
         /// The query's first value, or null where there is none.
         /// </summary>
-        public static object UCBHJXk7l(string sql)
+        public static object GetSingle(string sql)
         {
-            return UCBHJXk7l(sql, null);
+            return GetSingle(sql, null);
         }
 
-        internal static object UCBHJXk7l(string sql, SQLiteParameter[] parameters)
+        internal static object GetSingle(string sql, SQLiteParameter[] parameters)
         {
             using (SQLiteConnection connection = DatabaseHelper.OpenConnection())
             using (SQLiteCommand command = DatabaseHelper.CreateCommand(connection, sql, parameters))

@@ -13,7 +13,7 @@ namespace SettingsStorage
         [MethodImpl(MethodImplOptions.NoInlining)]
         public int CompareDefaultSettingNames()
         {
-            return DatabaseHelper.OMQQZrbwct(StringTable.ColumnNameLookup.zeRtRU3Y2L(2488), StringTable.ColumnNameLookup.zeRtRU3Y2L(2510));
+            return DatabaseHelper.GetMaxId(StringTable.ColumnNameLookup.zeRtRU3Y2L(2488), StringTable.ColumnNameLookup.zeRtRU3Y2L(2510));
         }
         #endregion
 
@@ -29,7 +29,7 @@ namespace SettingsStorage
                     new SQLiteParameter(StringTable.ColumnNameLookup.zeRtRU3Y2L(2648), DbType.Int32,8)
             };
             parameters[0].Value = settingID;
-            return DatabaseHelper.fSoQ8BZLKK(strSql.ToString(), parameters);
+            return DatabaseHelper.Exists(strSql.ToString(), parameters);
         }
         #endregion
         #region 添加记录
@@ -67,7 +67,7 @@ namespace SettingsStorage
             parameters[8].Value = model.intPrintNum;
             parameters[9].Value = model.intClearList;
             parameters[10].Value = model.intPrintSmallTotal;
-            return DatabaseHelper.DacQfUHQfC(strSql.ToString(), parameters) > 0;
+            return DatabaseHelper.ExecuteSql(strSql.ToString(), parameters) > 0;
         }
         #endregion
         #region 更新一条数据
@@ -113,7 +113,7 @@ namespace SettingsStorage
             parameters[8].Value = model.intClearList;
             parameters[9].Value = model.intPrintSmallTotal;
             parameters[10].Value = model.settingID;
-            return DatabaseHelper.DacQfUHQfC(strSql.ToString(), parameters) > 0;
+            return DatabaseHelper.ExecuteSql(strSql.ToString(), parameters) > 0;
         }
         #endregion
         #region 删除一条数据
@@ -128,7 +128,7 @@ namespace SettingsStorage
                     new SQLiteParameter(StringTable.ColumnNameLookup.zeRtRU3Y2L(2648),DbType.Int32,8)
             };
             parameters[0].Value = settingID;
-            return DatabaseHelper.DacQfUHQfC(strSql.ToString(), parameters) > 0;
+            return DatabaseHelper.ExecuteSql(strSql.ToString(), parameters) > 0;
         }
         #endregion
 
@@ -139,7 +139,7 @@ namespace SettingsStorage
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(4158));
             strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(4202) + value + StringTable.ColumnNameLookup.zeRtRU3Y2L(4248));
-            return DatabaseHelper.kwSQFA93jc(strSql.ToString()) > 0;
+            return DatabaseHelper.ExecuteSql(strSql.ToString()) > 0;
         }
         #endregion
         #region 得到一个对象实体
@@ -156,7 +156,7 @@ namespace SettingsStorage
             };
             parameters[0].Value = settingID;
             Eldano.Model.Setting model = new Eldano.Model.Setting();
-            DataSet ds = DatabaseHelper.i2uQD4dlV5(strSql.ToString(), parameters);
+            DataSet ds = DatabaseHelper.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count <= 0)
             {
                 return null;
@@ -221,7 +221,7 @@ namespace SettingsStorage
             {
                 strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(5138) + strWhere);
             }
-            return (DataSet)DatabaseHelper.gpRQC3smmK(strSql.ToString());
+            return (DataSet)DatabaseHelper.Query(strSql.ToString());
         }
         #endregion
         #region 条数
@@ -234,7 +234,7 @@ namespace SettingsStorage
             {
                 strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(5138) + strWhere);
             }
-            object obj = DataConverter.UCBHJXk7l(strSql.ToString());
+            object obj = DataConverter.GetSingle(strSql.ToString());
             if (obj == null)
             {
                 return 0;
@@ -265,7 +265,7 @@ namespace SettingsStorage
             }
             strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(5472));
             strSql.AppendFormat(StringTable.ColumnNameLookup.zeRtRU3Y2L(5486), startIndex, endIndex);
-            return (DataSet)DatabaseHelper.gpRQC3smmK(strSql.ToString());
+            return (DataSet)DatabaseHelper.Query(strSql.ToString());
         }
         #endregion
 

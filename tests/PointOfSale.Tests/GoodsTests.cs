@@ -94,12 +94,12 @@ namespace PointOfSale.Tests
         public void NextIdIsTheLargestPlusOneAndOneForAnEmptyTable()
         {
             GoodsRepository goods = new GoodsRepository();
-            Assert.Equal(1, DatabaseHelper.OMQQZrbwct("goodID", "goods"));
+            Assert.Equal(1, DatabaseHelper.GetMaxId("goodID", "goods"));
 
             goods.Add(new Goods { goodName = "Milk", goodPrice = 1 });
             int last = goods.Add(new Goods { goodName = "Bread", goodPrice = 2 });
 
-            Assert.Equal(last + 1, DatabaseHelper.OMQQZrbwct("goodID", "goods"));
+            Assert.Equal(last + 1, DatabaseHelper.GetMaxId("goodID", "goods"));
         }
 
         [Fact]
@@ -109,8 +109,8 @@ namespace PointOfSale.Tests
             int id = goods.Add(new Goods { goodName = "Milk", goodPrice = 1 });
             string sql = "select count(1) from goods where goodID=@goodID";
 
-            Assert.True(DatabaseHelper.fSoQ8BZLKK(sql, new[] { new SQLiteParameter("@goodID", DbType.Int32) { Value = id } }));
-            Assert.False(DatabaseHelper.fSoQ8BZLKK(sql, new[] { new SQLiteParameter("@goodID", DbType.Int32) { Value = id + 1 } }));
+            Assert.True(DatabaseHelper.Exists(sql, new[] { new SQLiteParameter("@goodID", DbType.Int32) { Value = id } }));
+            Assert.False(DatabaseHelper.Exists(sql, new[] { new SQLiteParameter("@goodID", DbType.Int32) { Value = id + 1 } }));
             Assert.True(goods.ContainsId(id));
             Assert.NotNull(goods.GetById(id));
         }
