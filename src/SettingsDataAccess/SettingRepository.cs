@@ -117,9 +117,9 @@ namespace SettingsDataAccess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public DataSet GetPage(string showFields, string orderByField, int top, int skip)
+        public DataSet GetPage(string strWhere, string orderby, int startIndex, int endIndex)
         {
-            return (DataSet)InvokeGetPage(this.repository, showFields, orderByField, top, skip);
+            return (DataSet)InvokeGetPage(this.repository, strWhere, orderby, startIndex, endIndex);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -141,9 +141,9 @@ namespace SettingsDataAccess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public bool ExistsWhere(string shopName)
+        public bool DeleteWhere(string value)
         {
-            return InvokeExistsWhere(this.repository, shopName);
+            return InvokeDeleteWhere(this.repository, value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -211,13 +211,13 @@ namespace SettingsDataAccess
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static int InvokeGetMaxId(object target)
         {
-            return ((global::SettingsStorage.SettingsRepository)target).CompareDefaultSettingNames();
+            return ((global::SettingsStorage.SettingsRepository)target).GetMaxId();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool InvokeExistsById(object target, int id)
         {
-            return ((global::SettingsStorage.SettingsRepository)target).DeleteSetting(id);
+            return ((global::SettingsStorage.SettingsRepository)target).Exists(id);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -227,9 +227,9 @@ namespace SettingsDataAccess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object InvokeGetPage(object target, object showFields, object orderByField, int top, int skip)
+        internal static object InvokeGetPage(object target, object strWhere, object orderby, int startIndex, int endIndex)
         {
-            return ((global::SettingsStorage.SettingsRepository)target).QuerySettingsPage((string)showFields, (string)orderByField, top, skip);
+            return ((global::SettingsStorage.SettingsRepository)target).QuerySettingsPage((string)strWhere, (string)orderby, startIndex, endIndex);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -251,9 +251,9 @@ namespace SettingsDataAccess
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool InvokeExistsWhere(object target, object shopName)
+        internal static bool InvokeDeleteWhere(object target, object value)
         {
-            return ((global::SettingsStorage.SettingsRepository)target).ShopNameExists((string)shopName);
+            return ((global::SettingsStorage.SettingsRepository)target).DeleteWhere((string)value);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

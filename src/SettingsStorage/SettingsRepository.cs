@@ -11,16 +11,16 @@ namespace SettingsStorage
     {
         #region 最大Setting标识+1
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public int CompareDefaultSettingNames()
+        public int GetMaxId()
         {
             return DatabaseHelper.GetMaxId(StringTable.ColumnNameLookup.zeRtRU3Y2L(2488), StringTable.ColumnNameLookup.zeRtRU3Y2L(2510));
         }
         #endregion
 
-        #region 单条记录删除
+        #region 是否存在该记录
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool DeleteSetting(int settingID)
+        public bool Exists(int settingID)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(2528));
@@ -134,7 +134,7 @@ namespace SettingsStorage
 
         #region 根据条件执行
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public bool ShopNameExists(string value)
+        public bool DeleteWhere(string value)
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(4158));
@@ -221,7 +221,7 @@ namespace SettingsStorage
             {
                 strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(5138) + strWhere);
             }
-            return (DataSet)DatabaseHelper.Query(strSql.ToString());
+            return DatabaseHelper.Query(strSql.ToString());
         }
         #endregion
         #region 条数
@@ -265,7 +265,7 @@ namespace SettingsStorage
             }
             strSql.Append(StringTable.ColumnNameLookup.zeRtRU3Y2L(5472));
             strSql.AppendFormat(StringTable.ColumnNameLookup.zeRtRU3Y2L(5486), startIndex, endIndex);
-            return (DataSet)DatabaseHelper.Query(strSql.ToString());
+            return DatabaseHelper.Query(strSql.ToString());
         }
         #endregion
 
