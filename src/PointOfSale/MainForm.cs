@@ -60,7 +60,7 @@ namespace PointOfSale
         /// </summary>
         public MainForm()
         {
-            InitializeDatabase();
+            InvokeGuard();
             // Printing is on by default, and nothing in this class turns it off.
             this.printEnabled = true;
             InitializeComponent();
@@ -698,13 +698,13 @@ namespace PointOfSale
                 printerName = (string)GetPrinterName(GetPrinterSettings(printDocument));
             }
             // When the port cannot be opened, nothing prints and no message is shown here.
-            if (!CheckPrinter(printerDriver, printerName))
+            if (!OpenPrinterPort(printerDriver, printerName))
             {
                 return false;
             }
             PrintReceipts();
             // The port is closed after every sale, so each checkout opens it again.
-            InitializePrinter(printerDriver);
+            ClosePrinterPort(printerDriver);
             return true;
         }
 
@@ -717,7 +717,7 @@ namespace PointOfSale
         /// The constructor calls this before building any controls, so whatever Bootstrapper sets
         /// up is ready before InitializeData reads the repositories.
         /// </summary>
-        internal static void InitializeDatabase()
+        internal static void InvokeGuard()
         {
             Bootstrapper.NLD8WrKzeTwCf();
         }
@@ -1388,19 +1388,12 @@ namespace PointOfSale
             return ((System.Drawing.Printing.PrinterSettings)o).PrinterName;
         }
 
-        /// <summary>
-        /// The name of this wrapper does not describe what it does: it returns whether
-        /// OpenPortWithRetry succeeded for the named printer.
-        /// </summary>
-        internal static bool CheckPrinter(object o, object ai)
+        internal static bool OpenPrinterPort(object o, object ai)
         {
             return ((PosPrinterDriver)o).OpenPortWithRetry((string)ai);
         }
 
-        /// <summary>
-        /// Despite its name, this wrapper closes the printer port and returns ClosePort's result.
-        /// </summary>
-        internal static bool InitializePrinter(object o)
+        internal static bool ClosePrinterPort(object o)
         {
             return ((PosPrinterDriver)o).ClosePort();
         }

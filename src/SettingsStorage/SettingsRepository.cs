@@ -274,10 +274,10 @@ namespace SettingsStorage
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SettingsRepository()
         {
-            InitializeDatabase();
+            InvokeGuard();
         }
         #endregion
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void InitializeDatabase() { Bootstrap.Bootstrapper.NLD8WrKzeTwCf(); }
+        internal static void InvokeGuard() { Bootstrap.Bootstrapper.NLD8WrKzeTwCf(); }
     }
 }
