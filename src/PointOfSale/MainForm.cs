@@ -608,7 +608,7 @@ namespace PointOfSale
                 return;
 
             string goodsId = ((ComboBox)sender).SelectedValue.ToString();
-            Eldano.Model.Goods goods = (Eldano.Model.Goods)GetGoodsAt(goodsRepository, ParseInt(goodsId));
+            Eldano.Model.Goods goods = (Eldano.Model.Goods)GetGoodsById(goodsRepository, ParseInt(goodsId));
             // Picking an item resets the quantity to 1 and loads the stored price, replacing any
             // earlier edits on that row. goodPrice is nullable, and .Value throws if the item has
             // no price.
@@ -722,137 +722,137 @@ namespace PointOfSale
             Bootstrapper.NLD8WrKzeTwCf();
         }
 
-        internal static object GetRows(object o)
+        internal static object GetRows(object dataGridView)
         {
-            return ((System.Windows.Forms.DataGridView)o).Rows;
+            return ((System.Windows.Forms.DataGridView)dataGridView).Rows;
         }
 
-        internal static void ClearRows(object o)
+        internal static void ClearRows(object dataGridViewRowCollection)
         {
-            ((System.Windows.Forms.DataGridViewRowCollection)o).Clear();
+            ((System.Windows.Forms.DataGridViewRowCollection)dataGridViewRowCollection).Clear();
         }
 
-        internal static void SetText(object o, object ai)
+        internal static void SetText(object control, object value)
         {
-            ((System.Windows.Forms.Control)o).Text = (string)ai;
+            ((System.Windows.Forms.Control)control).Text = (string)value;
         }
 
-        internal static void SetVisible(object o, bool ai)
+        internal static void SetVisible(object control, bool value)
         {
-            ((System.Windows.Forms.Control)o).Visible = ai;
+            ((System.Windows.Forms.Control)control).Visible = value;
         }
 
-        internal static int GetRowCount(object o)
+        internal static int GetRowCount(object dataGridViewRowCollection)
         {
-            return ((System.Windows.Forms.DataGridViewRowCollection)o).Count;
+            return ((System.Windows.Forms.DataGridViewRowCollection)dataGridViewRowCollection).Count;
         }
 
-        internal static System.Windows.Forms.DialogResult ShowMessage(object o, object ai, System.Windows.Forms.MessageBoxButtons aj, System.Windows.Forms.MessageBoxIcon ak)
+        internal static System.Windows.Forms.DialogResult ShowMessage(object text, object caption, System.Windows.Forms.MessageBoxButtons buttons, System.Windows.Forms.MessageBoxIcon icon)
         {
-            return System.Windows.Forms.MessageBox.Show((string)o, (string)ai, aj, ak);
+            return System.Windows.Forms.MessageBox.Show((string)text, (string)caption, buttons, icon);
         }
 
-        internal static object GetCurrentCell(object o)
+        internal static object GetCurrentCell(object dataGridView)
         {
-            return ((System.Windows.Forms.DataGridView)o).CurrentCell;
+            return ((System.Windows.Forms.DataGridView)dataGridView).CurrentCell;
         }
 
-        internal static object GetOwningColumn(object o)
+        internal static object GetOwningColumn(object dataGridViewCell)
         {
-            return ((System.Windows.Forms.DataGridViewCell)o).OwningColumn;
+            return ((System.Windows.Forms.DataGridViewCell)dataGridViewCell).OwningColumn;
         }
 
-        internal static object GetColumnName(object o)
+        internal static object GetColumnName(object dataGridViewColumn)
         {
-            return ((System.Windows.Forms.DataGridViewColumn)o).Name;
+            return ((System.Windows.Forms.DataGridViewColumn)dataGridViewColumn).Name;
         }
 
         /// <summary>
         /// Ordinal string equality; a null on either side is allowed without throwing.
         /// </summary>
-        internal static bool IsEqual(object o, object ai)
+        internal static bool IsEqual(object first, object second)
         {
-            return (string)o == (string)ai;
+            return (string)first == (string)second;
         }
 
-        internal static object GetEditingControl(object o)
+        internal static object GetEditingControl(object e)
         {
-            return ((System.Windows.Forms.DataGridViewEditingControlShowingEventArgs)o).Control;
+            return ((System.Windows.Forms.DataGridViewEditingControlShowingEventArgs)e).Control;
         }
 
-        internal static void AddSelectedIndexChanged(object o, object ai)
+        internal static void AddSelectedIndexChanged(object comboBox, object handler)
         {
-            ((System.Windows.Forms.ComboBox)o).SelectedIndexChanged += (System.EventHandler)ai;
+            ((System.Windows.Forms.ComboBox)comboBox).SelectedIndexChanged += (System.EventHandler)handler;
         }
 
-        internal static void AddTextChanged(object o, object ai)
+        internal static void AddTextChanged(object control, object handler)
         {
-            ((System.Windows.Forms.Control)o).TextChanged += (System.EventHandler)ai;
+            ((System.Windows.Forms.Control)control).TextChanged += (System.EventHandler)handler;
         }
 
-        internal static System.Type GetTypeOf(System.RuntimeTypeHandle o)
+        internal static System.Type GetTypeOf(System.RuntimeTypeHandle handle)
         {
-            return System.Type.GetTypeFromHandle(o);
+            return System.Type.GetTypeFromHandle(handle);
         }
 
-        internal static void BeginInitialization(object o)
+        internal static void BeginInitialization(object component)
         {
-            ((System.ComponentModel.ISupportInitialize)o).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)component).BeginInit();
         }
 
-        internal static void SuspendControlLayout(object o)
+        internal static void SuspendControlLayout(object control)
         {
-            ((System.Windows.Forms.Control)o).SuspendLayout();
+            ((System.Windows.Forms.Control)control).SuspendLayout();
         }
 
-        internal static void SuspendFormLayout(object o)
+        internal static void SuspendFormLayout(object control)
         {
-            ((System.Windows.Forms.Control)o).SuspendLayout();
+            ((System.Windows.Forms.Control)control).SuspendLayout();
         }
 
-        internal static void SetFont(object o, object ai)
+        internal static void SetFont(object control, object value)
         {
-            ((System.Windows.Forms.Control)o).Font = (System.Drawing.Font)ai;
+            ((System.Windows.Forms.Control)control).Font = (System.Drawing.Font)value;
         }
 
-        internal static void SetLocation(object o, System.Drawing.Point ai)
+        internal static void SetLocation(object control, System.Drawing.Point value)
         {
-            ((System.Windows.Forms.Control)o).Location = ai;
+            ((System.Windows.Forms.Control)control).Location = value;
         }
 
-        internal static void SetName(object o, object ai)
+        internal static void SetName(object control, object value)
         {
-            ((System.Windows.Forms.Control)o).Name = (string)ai;
+            ((System.Windows.Forms.Control)control).Name = (string)value;
         }
 
-        internal static void SetSize(object o, System.Drawing.Size ai)
+        internal static void SetSize(object control, System.Drawing.Size value)
         {
-            ((System.Windows.Forms.Control)o).Size = ai;
+            ((System.Windows.Forms.Control)control).Size = value;
         }
 
-        internal static void SetTabIndex(object o, int ai)
+        internal static void SetTabIndex(object control, int value)
         {
-            ((System.Windows.Forms.Control)o).TabIndex = ai;
+            ((System.Windows.Forms.Control)control).TabIndex = value;
         }
 
-        internal static void SetTextAlign(object o, System.Drawing.ContentAlignment ai)
+        internal static void SetTextAlign(object label, System.Drawing.ContentAlignment value)
         {
-            ((System.Windows.Forms.Label)o).TextAlign = ai;
+            ((System.Windows.Forms.Label)label).TextAlign = value;
         }
 
-        internal static void SetAutoSize(object o, bool ai)
+        internal static void SetAutoSize(object control, bool value)
         {
-            ((System.Windows.Forms.Control)o).AutoSize = ai;
+            ((System.Windows.Forms.Control)control).AutoSize = value;
         }
 
-        internal static void SetStyleFont(object o, object ai)
+        internal static void SetStyleFont(object dataGridViewCellStyle, object value)
         {
-            ((System.Windows.Forms.DataGridViewCellStyle)o).Font = (System.Drawing.Font)ai;
+            ((System.Windows.Forms.DataGridViewCellStyle)dataGridViewCellStyle).Font = (System.Drawing.Font)value;
         }
 
-        internal static void SetAlternatingRowsStyle(object o, object ai)
+        internal static void SetAlternatingRowsStyle(object dataGridView, object value)
         {
-            ((System.Windows.Forms.DataGridView)o).AlternatingRowsDefaultCellStyle = (System.Windows.Forms.DataGridViewCellStyle)ai;
+            ((System.Windows.Forms.DataGridView)dataGridView).AlternatingRowsDefaultCellStyle = (System.Windows.Forms.DataGridViewCellStyle)value;
         }
 
         internal static System.Drawing.Color GetAlternateRowColor()
@@ -860,19 +860,19 @@ namespace PointOfSale
             return System.Drawing.Color.LightGray;
         }
 
-        internal static void SetBackgroundColor(object o, System.Drawing.Color ai)
+        internal static void SetBackgroundColor(object dataGridView, System.Drawing.Color value)
         {
-            ((System.Windows.Forms.DataGridView)o).BackgroundColor = ai;
+            ((System.Windows.Forms.DataGridView)dataGridView).BackgroundColor = value;
         }
 
-        internal static void SetBorderStyle(object o, System.Windows.Forms.BorderStyle ai)
+        internal static void SetBorderStyle(object dataGridView, System.Windows.Forms.BorderStyle value)
         {
-            ((System.Windows.Forms.DataGridView)o).BorderStyle = ai;
+            ((System.Windows.Forms.DataGridView)dataGridView).BorderStyle = value;
         }
 
-        internal static void SetAlignment(object o, System.Windows.Forms.DataGridViewContentAlignment ai)
+        internal static void SetAlignment(object dataGridViewCellStyle, System.Windows.Forms.DataGridViewContentAlignment value)
         {
-            ((System.Windows.Forms.DataGridViewCellStyle)o).Alignment = ai;
+            ((System.Windows.Forms.DataGridViewCellStyle)dataGridViewCellStyle).Alignment = value;
         }
 
         internal static System.Drawing.Color GetControlColor()
@@ -880,9 +880,9 @@ namespace PointOfSale
             return System.Drawing.SystemColors.Control;
         }
 
-        internal static void SetBackColor(object o, System.Drawing.Color ai)
+        internal static void SetBackColor(object dataGridViewCellStyle, System.Drawing.Color value)
         {
-            ((System.Windows.Forms.DataGridViewCellStyle)o).BackColor = ai;
+            ((System.Windows.Forms.DataGridViewCellStyle)dataGridViewCellStyle).BackColor = value;
         }
 
         internal static System.Drawing.Color GetWindowTextColor()
@@ -890,9 +890,9 @@ namespace PointOfSale
             return System.Drawing.SystemColors.WindowText;
         }
 
-        internal static void SetForeColor(object o, System.Drawing.Color ai)
+        internal static void SetForeColor(object dataGridViewCellStyle, System.Drawing.Color value)
         {
-            ((System.Windows.Forms.DataGridViewCellStyle)o).ForeColor = ai;
+            ((System.Windows.Forms.DataGridViewCellStyle)dataGridViewCellStyle).ForeColor = value;
         }
 
         internal static System.Drawing.Color GetHighlightColor()
@@ -900,9 +900,9 @@ namespace PointOfSale
             return System.Drawing.SystemColors.Highlight;
         }
 
-        internal static void SetSelectionBackColor(object o, System.Drawing.Color ai)
+        internal static void SetSelectionBackColor(object dataGridViewCellStyle, System.Drawing.Color value)
         {
-            ((System.Windows.Forms.DataGridViewCellStyle)o).SelectionBackColor = ai;
+            ((System.Windows.Forms.DataGridViewCellStyle)dataGridViewCellStyle).SelectionBackColor = value;
         }
 
         internal static System.Drawing.Color GetHighlightTextColor()
@@ -910,34 +910,34 @@ namespace PointOfSale
             return System.Drawing.SystemColors.HighlightText;
         }
 
-        internal static void SetSelectionForeColor(object o, System.Drawing.Color ai)
+        internal static void SetSelectionForeColor(object dataGridViewCellStyle, System.Drawing.Color value)
         {
-            ((System.Windows.Forms.DataGridViewCellStyle)o).SelectionForeColor = ai;
+            ((System.Windows.Forms.DataGridViewCellStyle)dataGridViewCellStyle).SelectionForeColor = value;
         }
 
-        internal static void SetWrapMode(object o, System.Windows.Forms.DataGridViewTriState ai)
+        internal static void SetWrapMode(object dataGridViewCellStyle, System.Windows.Forms.DataGridViewTriState value)
         {
-            ((System.Windows.Forms.DataGridViewCellStyle)o).WrapMode = ai;
+            ((System.Windows.Forms.DataGridViewCellStyle)dataGridViewCellStyle).WrapMode = value;
         }
 
-        internal static void SetColumnHeadersStyle(object o, object ai)
+        internal static void SetColumnHeadersStyle(object dataGridView, object value)
         {
-            ((System.Windows.Forms.DataGridView)o).ColumnHeadersDefaultCellStyle = (System.Windows.Forms.DataGridViewCellStyle)ai;
+            ((System.Windows.Forms.DataGridView)dataGridView).ColumnHeadersDefaultCellStyle = (System.Windows.Forms.DataGridViewCellStyle)value;
         }
 
-        internal static void SetColumnHeadersHeightMode(object o, System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode ai)
+        internal static void SetColumnHeadersHeightMode(object dataGridView, System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode value)
         {
-            ((System.Windows.Forms.DataGridView)o).ColumnHeadersHeightSizeMode = ai;
+            ((System.Windows.Forms.DataGridView)dataGridView).ColumnHeadersHeightSizeMode = value;
         }
 
-        internal static object GetColumns(object o)
+        internal static object GetColumns(object dataGridView)
         {
-            return ((System.Windows.Forms.DataGridView)o).Columns;
+            return ((System.Windows.Forms.DataGridView)dataGridView).Columns;
         }
 
-        internal static void AddColumns(object o, object ai)
+        internal static void AddColumns(object dataGridViewColumnCollection, object items)
         {
-            ((System.Windows.Forms.DataGridViewColumnCollection)o).AddRange((System.Windows.Forms.DataGridViewColumn[])ai);
+            ((System.Windows.Forms.DataGridViewColumnCollection)dataGridViewColumnCollection).AddRange((System.Windows.Forms.DataGridViewColumn[])items);
         }
 
         internal static System.Drawing.Color GetWindowColor()
@@ -950,64 +950,64 @@ namespace PointOfSale
             return System.Drawing.SystemColors.ControlText;
         }
 
-        internal static void SetDefaultCellStyle(object o, object ai)
+        internal static void SetDefaultCellStyle(object dataGridView, object value)
         {
-            ((System.Windows.Forms.DataGridView)o).DefaultCellStyle = (System.Windows.Forms.DataGridViewCellStyle)ai;
+            ((System.Windows.Forms.DataGridView)dataGridView).DefaultCellStyle = (System.Windows.Forms.DataGridViewCellStyle)value;
         }
 
-        internal static void SetRowsDefaultCellStyle(object o, object ai)
+        internal static void SetRowsDefaultCellStyle(object dataGridView, object value)
         {
-            ((System.Windows.Forms.DataGridView)o).RowsDefaultCellStyle = (System.Windows.Forms.DataGridViewCellStyle)ai;
+            ((System.Windows.Forms.DataGridView)dataGridView).RowsDefaultCellStyle = (System.Windows.Forms.DataGridViewCellStyle)value;
         }
 
-        internal static object GetRowTemplate(object o)
+        internal static object GetRowTemplate(object dataGridView)
         {
-            return ((System.Windows.Forms.DataGridView)o).RowTemplate;
+            return ((System.Windows.Forms.DataGridView)dataGridView).RowTemplate;
         }
 
-        internal static void SetRowHeight(object o, int ai)
+        internal static void SetRowHeight(object dataGridViewRow, int value)
         {
-            ((System.Windows.Forms.DataGridViewRow)o).Height = ai;
+            ((System.Windows.Forms.DataGridViewRow)dataGridViewRow).Height = value;
         }
 
-        internal static void AddEditingControlShowing(object o, object ai)
+        internal static void AddEditingControlShowing(object dataGridView, object handler)
         {
-            ((System.Windows.Forms.DataGridView)o).EditingControlShowing += (System.Windows.Forms.DataGridViewEditingControlShowingEventHandler)ai;
+            ((System.Windows.Forms.DataGridView)dataGridView).EditingControlShowing += (System.Windows.Forms.DataGridViewEditingControlShowingEventHandler)handler;
         }
 
-        internal static void SetDisplayStyle(object o, System.Windows.Forms.DataGridViewComboBoxDisplayStyle ai)
+        internal static void SetDisplayStyle(object dataGridViewComboBoxColumn, System.Windows.Forms.DataGridViewComboBoxDisplayStyle value)
         {
-            ((System.Windows.Forms.DataGridViewComboBoxColumn)o).DisplayStyle = ai;
+            ((System.Windows.Forms.DataGridViewComboBoxColumn)dataGridViewComboBoxColumn).DisplayStyle = value;
         }
 
-        internal static void SetHeaderText(object o, object ai)
+        internal static void SetHeaderText(object dataGridViewColumn, object value)
         {
-            ((System.Windows.Forms.DataGridViewColumn)o).HeaderText = (string)ai;
+            ((System.Windows.Forms.DataGridViewColumn)dataGridViewColumn).HeaderText = (string)value;
         }
 
-        internal static void SetColumnName(object o, object ai)
+        internal static void SetColumnName(object dataGridViewColumn, object value)
         {
-            ((System.Windows.Forms.DataGridViewColumn)o).Name = (string)ai;
+            ((System.Windows.Forms.DataGridViewColumn)dataGridViewColumn).Name = (string)value;
         }
 
-        internal static void SetColumnWidth(object o, int ai)
+        internal static void SetColumnWidth(object dataGridViewColumn, int value)
         {
-            ((System.Windows.Forms.DataGridViewColumn)o).Width = ai;
+            ((System.Windows.Forms.DataGridViewColumn)dataGridViewColumn).Width = value;
         }
 
-        internal static object GetControls(object o)
+        internal static object GetControls(object control)
         {
-            return ((System.Windows.Forms.Control)o).Controls;
+            return ((System.Windows.Forms.Control)control).Controls;
         }
 
-        internal static void AddControl(object o, object ai)
+        internal static void AddControl(object controls, object control)
         {
-            ((System.Windows.Forms.Control.ControlCollection)o).Add((System.Windows.Forms.Control)ai);
+            ((System.Windows.Forms.Control.ControlCollection)controls).Add((System.Windows.Forms.Control)control);
         }
 
-        internal static void SetTabStop(object o, bool ai)
+        internal static void SetTabStop(object groupBox, bool value)
         {
-            ((System.Windows.Forms.GroupBox)o).TabStop = ai;
+            ((System.Windows.Forms.GroupBox)groupBox).TabStop = value;
         }
 
         internal static System.Drawing.Color GetDarkGreenColor()
@@ -1015,24 +1015,24 @@ namespace PointOfSale
             return System.Drawing.Color.DarkGreen;
         }
 
-        internal static void SetControlForeColor(object o, System.Drawing.Color ai)
+        internal static void SetControlForeColor(object control, System.Drawing.Color value)
         {
-            ((System.Windows.Forms.Control)o).ForeColor = ai;
+            ((System.Windows.Forms.Control)control).ForeColor = value;
         }
 
-        internal static void SetTextBoxAlign(object o, System.Windows.Forms.HorizontalAlignment ai)
+        internal static void SetTextBoxAlign(object textBox, System.Windows.Forms.HorizontalAlignment value)
         {
-            ((System.Windows.Forms.TextBox)o).TextAlign = ai;
+            ((System.Windows.Forms.TextBox)textBox).TextAlign = value;
         }
 
-        internal static void SetUseVisualStyleBackColor(object o, bool ai)
+        internal static void SetUseVisualStyleBackColor(object button, bool value)
         {
-            ((System.Windows.Forms.ButtonBase)o).UseVisualStyleBackColor = ai;
+            ((System.Windows.Forms.ButtonBase)button).UseVisualStyleBackColor = value;
         }
 
-        internal static void AddClick(object o, object ai)
+        internal static void AddClick(object control, object handler)
         {
-            ((System.Windows.Forms.Control)o).Click += (System.EventHandler)ai;
+            ((System.Windows.Forms.Control)control).Click += (System.EventHandler)handler;
         }
 
         internal static System.Drawing.Color GetTransparentColor()
@@ -1040,44 +1040,44 @@ namespace PointOfSale
             return System.Drawing.Color.Transparent;
         }
 
-        internal static void SetToolStripBackColor(object o, System.Drawing.Color ai)
+        internal static void SetToolStripBackColor(object toolStrip, System.Drawing.Color value)
         {
-            ((System.Windows.Forms.ToolStrip)o).BackColor = ai;
+            ((System.Windows.Forms.ToolStrip)toolStrip).BackColor = value;
         }
 
-        internal static object GetToolStripItems(object o)
+        internal static object GetToolStripItems(object toolStrip)
         {
-            return ((System.Windows.Forms.ToolStrip)o).Items;
+            return ((System.Windows.Forms.ToolStrip)toolStrip).Items;
         }
 
-        internal static void AddToolStripItems(object o, object ai)
+        internal static void AddToolStripItems(object toolStripItemCollection, object items)
         {
-            ((System.Windows.Forms.ToolStripItemCollection)o).AddRange((System.Windows.Forms.ToolStripItem[])ai);
+            ((System.Windows.Forms.ToolStripItemCollection)toolStripItemCollection).AddRange((System.Windows.Forms.ToolStripItem[])items);
         }
 
-        internal static object GetDropDownItems(object o)
+        internal static object GetDropDownItems(object item)
         {
-            return ((System.Windows.Forms.ToolStripDropDownItem)o).DropDownItems;
+            return ((System.Windows.Forms.ToolStripDropDownItem)item).DropDownItems;
         }
 
-        internal static void SetItemName(object o, object ai)
+        internal static void SetItemName(object toolStripItem, object value)
         {
-            ((System.Windows.Forms.ToolStripItem)o).Name = (string)ai;
+            ((System.Windows.Forms.ToolStripItem)toolStripItem).Name = (string)value;
         }
 
-        internal static void SetItemSize(object o, System.Drawing.Size ai)
+        internal static void SetItemSize(object toolStripItem, System.Drawing.Size value)
         {
-            ((System.Windows.Forms.ToolStripItem)o).Size = ai;
+            ((System.Windows.Forms.ToolStripItem)toolStripItem).Size = value;
         }
 
-        internal static void SetItemText(object o, object ai)
+        internal static void SetItemText(object toolStripItem, object value)
         {
-            ((System.Windows.Forms.ToolStripItem)o).Text = (string)ai;
+            ((System.Windows.Forms.ToolStripItem)toolStripItem).Text = (string)value;
         }
 
-        internal static void AddItemClick(object o, object ai)
+        internal static void AddItemClick(object toolStripItem, object handler)
         {
-            ((System.Windows.Forms.ToolStripItem)o).Click += (System.EventHandler)ai;
+            ((System.Windows.Forms.ToolStripItem)toolStripItem).Click += (System.EventHandler)handler;
         }
 
         internal static System.Drawing.Color GetRoyalBlueColor()
@@ -1085,109 +1085,109 @@ namespace PointOfSale
             return System.Drawing.Color.RoyalBlue;
         }
 
-        internal static void SetAutoScaleDimensions(object o, System.Drawing.SizeF ai)
+        internal static void SetAutoScaleDimensions(object form, System.Drawing.SizeF value)
         {
-            ((System.Windows.Forms.ContainerControl)o).AutoScaleDimensions = ai;
+            ((System.Windows.Forms.ContainerControl)form).AutoScaleDimensions = value;
         }
 
-        internal static void SetAutoScaleMode(object o, System.Windows.Forms.AutoScaleMode ai)
+        internal static void SetAutoScaleMode(object form, System.Windows.Forms.AutoScaleMode value)
         {
-            ((System.Windows.Forms.ContainerControl)o).AutoScaleMode = ai;
+            ((System.Windows.Forms.ContainerControl)form).AutoScaleMode = value;
         }
 
-        internal static void SetClientSize(object o, System.Drawing.Size ai)
+        internal static void SetClientSize(object form, System.Drawing.Size value)
         {
-            ((System.Windows.Forms.Form)o).ClientSize = ai;
+            ((System.Windows.Forms.Form)form).ClientSize = value;
         }
 
-        internal static object GetFormControls(object o)
+        internal static object GetFormControls(object control)
         {
-            return ((System.Windows.Forms.Control)o).Controls;
+            return ((System.Windows.Forms.Control)control).Controls;
         }
 
-        internal static void SetFormBorderStyle(object o, System.Windows.Forms.FormBorderStyle ai)
+        internal static void SetFormBorderStyle(object form, System.Windows.Forms.FormBorderStyle value)
         {
-            ((CCWin.CCSkinMain)o).FormBorderStyle = ai;
+            ((CCWin.CCSkinMain)form).FormBorderStyle = value;
         }
 
-        internal static object GetResourceObject(object o, object ai)
+        internal static object GetResourceObject(object resources, object name)
         {
-            return ((System.Resources.ResourceManager)o).GetObject((string)ai);
+            return ((System.Resources.ResourceManager)resources).GetObject((string)name);
         }
 
-        internal static void SetIcon(object o, object ai)
+        internal static void SetIcon(object form, object value)
         {
-            ((System.Windows.Forms.Form)o).Icon = (System.Drawing.Icon)ai;
+            ((System.Windows.Forms.Form)form).Icon = (System.Drawing.Icon)value;
         }
 
-        internal static void SetMainMenuStrip(object o, object ai)
+        internal static void SetMainMenuStrip(object form, object value)
         {
-            ((System.Windows.Forms.Form)o).MainMenuStrip = (System.Windows.Forms.MenuStrip)ai;
+            ((System.Windows.Forms.Form)form).MainMenuStrip = (System.Windows.Forms.MenuStrip)value;
         }
 
-        internal static void SetMaximizeBox(object o, bool ai)
+        internal static void SetMaximizeBox(object form, bool value)
         {
-            ((System.Windows.Forms.Form)o).MaximizeBox = ai;
+            ((System.Windows.Forms.Form)form).MaximizeBox = value;
         }
 
-        internal static void SetControlName(object o, object ai)
+        internal static void SetControlName(object control, object value)
         {
-            ((System.Windows.Forms.Control)o).Name = (string)ai;
+            ((System.Windows.Forms.Control)control).Name = (string)value;
         }
 
-        internal static void SetStartPosition(object o, System.Windows.Forms.FormStartPosition ai)
+        internal static void SetStartPosition(object form, System.Windows.Forms.FormStartPosition value)
         {
-            ((System.Windows.Forms.Form)o).StartPosition = ai;
+            ((System.Windows.Forms.Form)form).StartPosition = value;
         }
 
-        internal static void EndInitialization(object o)
+        internal static void EndInitialization(object component)
         {
-            ((System.ComponentModel.ISupportInitialize)o).EndInit();
+            ((System.ComponentModel.ISupportInitialize)component).EndInit();
         }
 
-        internal static void ResumeControlLayout(object o, bool ai)
+        internal static void ResumeControlLayout(object control, bool performLayout)
         {
-            ((System.Windows.Forms.Control)o).ResumeLayout(ai);
+            ((System.Windows.Forms.Control)control).ResumeLayout(performLayout);
         }
 
-        internal static void PerformControlLayout(object o)
+        internal static void PerformControlLayout(object control)
         {
-            ((System.Windows.Forms.Control)o).PerformLayout();
+            ((System.Windows.Forms.Control)control).PerformLayout();
         }
 
-        internal static void ResumeFormLayout(object o, bool ai)
+        internal static void ResumeFormLayout(object control, bool performLayout)
         {
-            ((System.Windows.Forms.Control)o).ResumeLayout(ai);
+            ((System.Windows.Forms.Control)control).ResumeLayout(performLayout);
         }
 
-        internal static void PerformFormLayout(object o)
+        internal static void PerformFormLayout(object control)
         {
-            ((System.Windows.Forms.Control)o).PerformLayout();
+            ((System.Windows.Forms.Control)control).PerformLayout();
         }
 
-        internal static System.Windows.Forms.DialogResult ShowInfoMessage(object o)
+        internal static System.Windows.Forms.DialogResult ShowInfoMessage(object text)
         {
-            return System.Windows.Forms.MessageBox.Show((string)o);
+            return System.Windows.Forms.MessageBox.Show((string)text);
         }
 
-        internal static void SetFormStartPosition(object o, System.Windows.Forms.FormStartPosition ai)
+        internal static void SetFormStartPosition(object form, System.Windows.Forms.FormStartPosition value)
         {
-            ((System.Windows.Forms.Form)o).StartPosition = ai;
+            ((System.Windows.Forms.Form)form).StartPosition = value;
         }
 
-        internal static System.Windows.Forms.DialogResult ShowFormDialog(object o)
+        internal static System.Windows.Forms.DialogResult ShowFormDialog(object form)
         {
-            return ((System.Windows.Forms.Form)o).ShowDialog();
+            return ((System.Windows.Forms.Form)form).ShowDialog();
         }
 
-        internal static object OpenUrl(object o)
+        internal static object OpenUrl(object url)
         {
-            return System.Diagnostics.Process.Start((string)o);
+            return System.Diagnostics.Process.Start((string)url);
         }
 
-        internal static System.Windows.Forms.DialogResult ShowDialogForm(object o)
+        internal static System.Windows.Forms.DialogResult ShowDialogForm(object form)
         {
-            return ((System.Windows.Forms.Form)o).ShowDialog();
+            return ((System.Windows.Forms.Form)form).ShowDialog();
         }
 
         internal static void SetFormMode(object o, int ai)
@@ -1200,14 +1200,14 @@ namespace PointOfSale
             return ConfigCryptoHelper.TFXQsmJBQc();
         }
 
-        internal static object GetSettingRow(object o, int ai)
+        internal static object GetSettingRow(object repository, int id)
         {
-            return ((SettingRepository)o).GetById(ai);
+            return ((SettingRepository)repository).GetById(id);
         }
 
-        internal static object GetShopName(object o)
+        internal static object GetShopName(object setting)
         {
-            return ((Eldano.Model.Setting)o).strShopName;
+            return ((Eldano.Model.Setting)setting).strShopName;
         }
 
         internal static System.DateTime GetNow()
@@ -1215,39 +1215,39 @@ namespace PointOfSale
             return System.DateTime.Now;
         }
 
-        internal static object GetDataSet(object o)
+        internal static object GetDataSet(object repository)
         {
-            return ((GoodsRepository)o).QueryAll();
+            return ((GoodsRepository)repository).QueryAll();
         }
 
-        internal static object GetColumnAt(object o, int ai)
+        internal static object GetColumnAt(object dataGridViewColumnCollection, int index)
         {
-            return ((System.Windows.Forms.DataGridViewColumnCollection)o)[ai];
+            return ((System.Windows.Forms.DataGridViewColumnCollection)dataGridViewColumnCollection)[index];
         }
 
-        internal static object GetTables(object o)
+        internal static object GetTables(object dataSet)
         {
-            return ((System.Data.DataSet)o).Tables;
+            return ((System.Data.DataSet)dataSet).Tables;
         }
 
-        internal static object GetTableAt(object o, int ai)
+        internal static object GetTableAt(object dataTableCollection, int index)
         {
-            return ((System.Data.DataTableCollection)o)[ai];
+            return ((System.Data.DataTableCollection)dataTableCollection)[index];
         }
 
-        internal static void SetDataSource(object o, object ai)
+        internal static void SetDataSource(object dataGridViewComboBoxColumn, object value)
         {
-            ((System.Windows.Forms.DataGridViewComboBoxColumn)o).DataSource = ai;
+            ((System.Windows.Forms.DataGridViewComboBoxColumn)dataGridViewComboBoxColumn).DataSource = value;
         }
 
-        internal static void SetDisplayMember(object o, object ai)
+        internal static void SetDisplayMember(object dataGridViewComboBoxColumn, object value)
         {
-            ((System.Windows.Forms.DataGridViewComboBoxColumn)o).DisplayMember = (string)ai;
+            ((System.Windows.Forms.DataGridViewComboBoxColumn)dataGridViewComboBoxColumn).DisplayMember = (string)value;
         }
 
-        internal static void SetValueMember(object o, object ai)
+        internal static void SetValueMember(object dataGridViewComboBoxColumn, object value)
         {
-            ((System.Windows.Forms.DataGridViewComboBoxColumn)o).ValueMember = (string)ai;
+            ((System.Windows.Forms.DataGridViewComboBoxColumn)dataGridViewComboBoxColumn).ValueMember = (string)value;
         }
 
         internal static object GetAppSettings()
@@ -1255,147 +1255,147 @@ namespace PointOfSale
             return System.Configuration.ConfigurationManager.AppSettings;
         }
 
-        internal static object GetAppSetting(object o, object ai)
+        internal static object GetAppSetting(object settings, object key)
         {
-            return ((System.Collections.Specialized.NameValueCollection)o)[(string)ai];
+            return ((System.Collections.Specialized.NameValueCollection)settings)[(string)key];
         }
 
-        internal static object GetCashierName(object o)
+        internal static object GetCashierName(object setting)
         {
-            return ((Eldano.Model.Setting)o).strCashier;
+            return ((Eldano.Model.Setting)setting).strCashier;
         }
 
-        internal static object ConcatStrings(object o, object ai)
+        internal static object ConcatStrings(object first, object second)
         {
-            return string.Concat((string)o, (string)ai);
+            return string.Concat((string)first, (string)second);
         }
 
-        internal static object GetRowAt(object o, int ai)
+        internal static object GetRowAt(object dataGridViewRowCollection, int index)
         {
-            return ((System.Windows.Forms.DataGridViewRowCollection)o)[ai];
+            return ((System.Windows.Forms.DataGridViewRowCollection)dataGridViewRowCollection)[index];
         }
 
-        internal static object GetCells(object o)
+        internal static object GetCells(object dataGridViewRow)
         {
-            return ((System.Windows.Forms.DataGridViewRow)o).Cells;
+            return ((System.Windows.Forms.DataGridViewRow)dataGridViewRow).Cells;
         }
 
-        internal static object GetCellByName(object o, object ai)
+        internal static object GetCellByName(object dataGridViewCellCollection, object name)
         {
-            return ((System.Windows.Forms.DataGridViewCellCollection)o)[(string)ai];
+            return ((System.Windows.Forms.DataGridViewCellCollection)dataGridViewCellCollection)[(string)name];
         }
 
-        internal static object GetCellValue(object o)
+        internal static object GetCellValue(object dataGridViewCell)
         {
-            return ((System.Windows.Forms.DataGridViewCell)o).Value;
+            return ((System.Windows.Forms.DataGridViewCell)dataGridViewCell).Value;
         }
 
-        internal static double ParseDouble(object o)
+        internal static double ParseDouble(object text)
         {
-            return double.Parse((string)o);
+            return double.Parse((string)text);
         }
 
-        internal static object GetFormattedValue(object o)
+        internal static object GetFormattedValue(object dataGridViewCell)
         {
-            return ((System.Windows.Forms.DataGridViewCell)o).FormattedValue;
+            return ((System.Windows.Forms.DataGridViewCell)dataGridViewCell).FormattedValue;
         }
 
-        internal static object GetAddress(object o)
+        internal static object GetAddress(object setting)
         {
-            return ((Eldano.Model.Setting)o).strAddress;
+            return ((Eldano.Model.Setting)setting).strAddress;
         }
 
-        internal static object TrimText(object o)
+        internal static object TrimText(object text)
         {
-            return ((string)o).Trim();
+            return ((string)text).Trim();
         }
 
-        internal static bool TextEquals(object o, object ai)
+        internal static bool TextEquals(object first, object second)
         {
-            return ((string)o).Equals((string)ai);
+            return ((string)first).Equals((string)second);
         }
 
-        internal static object GetTelephone(object o)
+        internal static object GetTelephone(object setting)
         {
-            return ((Eldano.Model.Setting)o).strTel;
+            return ((Eldano.Model.Setting)setting).strTel;
         }
 
-        internal static object GetReserve1(object o)
+        internal static object GetReserve1(object setting)
         {
-            return ((Eldano.Model.Setting)o).strReserve1;
+            return ((Eldano.Model.Setting)setting).strReserve1;
         }
 
-        internal static object GetReserve2(object o)
+        internal static object GetReserve2(object setting)
         {
-            return ((Eldano.Model.Setting)o).strReserve2;
+            return ((Eldano.Model.Setting)setting).strReserve2;
         }
 
-        internal static object GetReserve3(object o)
+        internal static object GetReserve3(object setting)
         {
-            return ((Eldano.Model.Setting)o).strReserve3;
+            return ((Eldano.Model.Setting)setting).strReserve3;
         }
 
-        internal static object GetSelectedValue(object o)
+        internal static object GetSelectedValue(object listControl)
         {
-            return ((System.Windows.Forms.ListControl)o).SelectedValue;
+            return ((System.Windows.Forms.ListControl)listControl).SelectedValue;
         }
 
         /// <summary>
         /// This is plain string inequality, so two nulls count as equal.
         /// </summary>
-        internal static bool IsNotEqual(object o, object ai)
+        internal static bool IsNotEqual(object first, object second)
         {
-            return (string)o != (string)ai;
+            return (string)first != (string)second;
         }
 
-        internal static int ParseInt(object o)
+        internal static int ParseInt(object text)
         {
-            return int.Parse((string)o);
+            return int.Parse((string)text);
         }
 
-        internal static object GetGoodsAt(object o, int ai)
+        internal static object GetGoodsById(object repository, int id)
         {
-            return ((GoodsRepository)o).GetById(ai);
+            return ((GoodsRepository)repository).GetById(id);
         }
 
-        internal static object GetCurrentRow(object o)
+        internal static object GetCurrentRow(object dataGridView)
         {
-            return ((System.Windows.Forms.DataGridView)o).CurrentRow;
+            return ((System.Windows.Forms.DataGridView)dataGridView).CurrentRow;
         }
 
-        internal static void SetCellValue(object o, object ai)
+        internal static void SetCellValue(object dataGridViewCell, object value)
         {
-            ((System.Windows.Forms.DataGridViewCell)o).Value = ai;
+            ((System.Windows.Forms.DataGridViewCell)dataGridViewCell).Value = value;
         }
 
-        internal static object GetText(object o)
+        internal static object GetText(object control)
         {
-            return ((System.Windows.Forms.Control)o).Text;
+            return ((System.Windows.Forms.Control)control).Text;
         }
 
-        internal static double ParseAmount(object o)
+        internal static double ParseAmount(object text)
         {
-            return System.Convert.ToDouble((string)o);
+            return System.Convert.ToDouble((string)text);
         }
 
-        internal static object GetPrinterSettings(object o)
+        internal static object GetPrinterSettings(object document)
         {
-            return ((System.Drawing.Printing.PrintDocument)o).PrinterSettings;
+            return ((System.Drawing.Printing.PrintDocument)document).PrinterSettings;
         }
 
-        internal static object GetPrinterName(object o)
+        internal static object GetPrinterName(object settings)
         {
-            return ((System.Drawing.Printing.PrinterSettings)o).PrinterName;
+            return ((System.Drawing.Printing.PrinterSettings)settings).PrinterName;
         }
 
-        internal static bool OpenPrinterPort(object o, object ai)
+        internal static bool OpenPrinterPort(object driver, object printerName)
         {
-            return ((PosPrinterDriver)o).OpenPortWithRetry((string)ai);
+            return ((PosPrinterDriver)driver).OpenPortWithRetry((string)printerName);
         }
 
-        internal static bool ClosePrinterPort(object o)
+        internal static bool ClosePrinterPort(object driver)
         {
-            return ((PosPrinterDriver)o).ClosePort();
+            return ((PosPrinterDriver)driver).ClosePort();
         }
     }
 }

@@ -27,13 +27,13 @@ namespace PrinterSetup
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CancelButton_Click(object o, EventArgs ai)
+        private void CancelButton_Click(object sender, EventArgs e)
         {
             base.DialogResult = DialogResult.Cancel;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void OkButton_Click(object o, EventArgs ai)
+        private void OkButton_Click(object sender, EventArgs e)
         {
             // With no selection or an empty name, neither setting is written, yet the dialog still
             // closes with OK.
@@ -140,7 +140,7 @@ namespace PrinterSetup
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void PrinterSetupForm_Load(object o, EventArgs ai)
+        private void PrinterSetupForm_Load(object sender, EventArgs e)
         {
         }
     }

@@ -48,19 +48,19 @@ namespace RecordManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DataGridView_CellDoubleClick(object o, DataGridViewCellEventArgs ai)
+        private void DataGridView_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             this.EditSelected();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DataGridView_UserDeletingRow(object o, DataGridViewRowCancelEventArgs ai)
+        private void DataGridView_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
         {
             this.DeleteSelected();
             // Cancelling stops the grid from removing the row by itself. Removal only happens
             // through DeleteSelected and the reload that follows, so a declined confirmation
             // leaves the row in place.
-            SetCancel(ai, true);
+            SetCancel(e, true);
         }
 
         /// <summary>
@@ -196,8 +196,8 @@ namespace RecordManagement
         {
             // Exactly one selected row is required. With none or with several, a message is shown
             // and no editor opens.
-            bool o = GetCount(GetSelectedRows(this.dataGridView)) == 1;
-            if (!o)
+            bool singleSelection = GetCount(GetSelectedRows(this.dataGridView)) == 1;
+            if (!singleSelection)
             {
                 ShowMessage(StringTable.ColumnNameLookup.zeRtRU3Y2L(7932), StringTable.ColumnNameLookup.zeRtRU3Y2L(7238), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -238,14 +238,14 @@ namespace RecordManagement
                 // This deletes by id through the repository's Delete. Its bool result is not
                 // checked, so one failed delete does not stop the rest. Parsing follows the same
                 // rules as in EditSelected.
-                HasRowAt(this.goodsRepository, ParseInt(TrimString(GetCellValue(GetCellAt(GetCells(GetSelectedRowAt(GetSelectedRows(this.dataGridView), i)), 0)).ToString())));
+                DeleteGoods(this.goodsRepository, ParseInt(TrimString(GetCellValue(GetCellAt(GetCells(GetSelectedRowAt(GetSelectedRows(this.dataGridView), i)), 0)).ToString())));
             }
             // A single reload runs after all deletes, rather than one per row.
             this.LoadData();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void AddButton_Click(object o, EventArgs ai)
+        private void AddButton_Click(object sender, EventArgs e)
         {
             GoodsEditor.GoodsEditForm editForm = new GoodsEditor.GoodsEditForm();
             // The new-record dialog is centred on this form. Edit dialogs keep their own start
@@ -259,19 +259,19 @@ namespace RecordManagement
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void DeleteButton_Click(object o, EventArgs ai)
+        private void DeleteButton_Click(object sender, EventArgs e)
         {
             this.DeleteSelected();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void EditButton_Click(object o, EventArgs ai)
+        private void EditButton_Click(object sender, EventArgs e)
         {
             this.EditSelected();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void RecordsForm_Load(object o, EventArgs ai)
+        private void RecordsForm_Load(object sender, EventArgs e)
         {
             // Mono's grid makes its columns again as the form loads, so they are laid out again.
             this.LoadData();
@@ -282,102 +282,102 @@ namespace RecordManagement
             Bootstrap.Bootstrapper.NLD8WrKzeTwCf();
         }
 
-        internal static void SetCancel(object o, bool ai)
+        internal static void SetCancel(object e, bool value)
         {
-            ((CancelEventArgs)o).Cancel = ai;
+            ((CancelEventArgs)e).Cancel = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Type ResolveType(RuntimeTypeHandle o)
+        internal static Type ResolveType(RuntimeTypeHandle handle)
         {
-            return Type.GetTypeFromHandle(o);
+            return Type.GetTypeFromHandle(handle);
         }
 
-        internal static void BeginInitialize(object o)
+        internal static void BeginInitialize(object component)
         {
-            ((ISupportInitialize)o).BeginInit();
+            ((ISupportInitialize)component).BeginInit();
         }
 
-        internal static void SuspendToolStripLayout(object o)
+        internal static void SuspendToolStripLayout(object control)
         {
-            ((Control)o).SuspendLayout();
+            ((Control)control).SuspendLayout();
         }
 
-        internal static void SuspendFormLayout(object o)
+        internal static void SuspendFormLayout(object control)
         {
-            ((Control)o).SuspendLayout();
+            ((Control)control).SuspendLayout();
         }
 
-        internal static void SetAllowUserToAddRows(object o, bool ai)
+        internal static void SetAllowUserToAddRows(object dataGridView, bool value)
         {
-            ((DataGridView)o).AllowUserToAddRows = ai;
+            ((DataGridView)dataGridView).AllowUserToAddRows = value;
         }
 
-        internal static void SetColumnHeadersHeightSizeMode(object o, DataGridViewColumnHeadersHeightSizeMode ai)
+        internal static void SetColumnHeadersHeightSizeMode(object dataGridView, DataGridViewColumnHeadersHeightSizeMode value)
         {
-            ((DataGridView)o).ColumnHeadersHeightSizeMode = ai;
+            ((DataGridView)dataGridView).ColumnHeadersHeightSizeMode = value;
         }
 
-        internal static void SetDock(object o, DockStyle ai)
+        internal static void SetDock(object control, DockStyle value)
         {
-            ((Control)o).Dock = ai;
+            ((Control)control).Dock = value;
         }
 
-        internal static void SetLocation(object o, Point ai)
+        internal static void SetLocation(object control, Point value)
         {
-            ((Control)o).Location = ai;
+            ((Control)control).Location = value;
         }
 
-        internal static void SetControlName(object o, object ai)
+        internal static void SetControlName(object control, object value)
         {
-            ((Control)o).Name = (string)ai;
+            ((Control)control).Name = (string)value;
         }
 
-        internal static void SetReadOnly(object o, bool ai)
+        internal static void SetReadOnly(object dataGridView, bool value)
         {
-            ((DataGridView)o).ReadOnly = ai;
+            ((DataGridView)dataGridView).ReadOnly = value;
         }
 
-        internal static object GetRowTemplate(object o)
+        internal static object GetRowTemplate(object dataGridView)
         {
             // The template's height applies to rows the grid creates afterwards, which includes
             // every row produced by a reload.
-            return ((DataGridView)o).RowTemplate;
+            return ((DataGridView)dataGridView).RowTemplate;
         }
 
-        internal static void SetRowHeight(object o, int ai)
+        internal static void SetRowHeight(object dataGridViewRow, int value)
         {
-            ((DataGridViewRow)o).Height = ai;
+            ((DataGridViewRow)dataGridViewRow).Height = value;
         }
 
-        internal static void SetSelectionMode(object o, DataGridViewSelectionMode ai)
+        internal static void SetSelectionMode(object dataGridView, DataGridViewSelectionMode value)
         {
-            ((DataGridView)o).SelectionMode = ai;
+            ((DataGridView)dataGridView).SelectionMode = value;
         }
 
-        internal static void SetSize(object o, Size ai)
+        internal static void SetSize(object control, Size value)
         {
-            ((Control)o).Size = ai;
+            ((Control)control).Size = value;
         }
 
-        internal static void SetTabIndex(object o, int ai)
+        internal static void SetTabIndex(object control, int value)
         {
-            ((Control)o).TabIndex = ai;
+            ((Control)control).TabIndex = value;
         }
 
-        internal static void AddCellDoubleClickHandler(object o, object ai)
+        internal static void AddCellDoubleClickHandler(object dataGridView, object handler)
         {
-            ((DataGridView)o).CellDoubleClick += (DataGridViewCellEventHandler)ai;
+            ((DataGridView)dataGridView).CellDoubleClick += (DataGridViewCellEventHandler)handler;
         }
 
-        internal static void AddUserDeletingRowHandler(object o, object ai)
+        internal static void AddUserDeletingRowHandler(object dataGridView, object handler)
         {
-            ((DataGridView)o).UserDeletingRow += (DataGridViewRowCancelEventHandler)ai;
+            ((DataGridView)dataGridView).UserDeletingRow += (DataGridViewRowCancelEventHandler)handler;
         }
 
-        internal static void SetAutoSize(object o, bool ai)
+        internal static void SetAutoSize(object control, bool value)
         {
-            ((Control)o).AutoSize = ai;
+            ((Control)control).AutoSize = value;
         }
 
         internal static Color GetTransparentColor()
@@ -385,34 +385,34 @@ namespace RecordManagement
             return Color.Transparent;
         }
 
-        internal static void SetBackColor(object o, Color ai)
+        internal static void SetBackColor(object toolStrip, Color value)
         {
-            ((ToolStrip)o).BackColor = ai;
+            ((ToolStrip)toolStrip).BackColor = value;
         }
 
-        internal static void SetGripStyle(object o, ToolStripGripStyle ai)
+        internal static void SetGripStyle(object toolStrip, ToolStripGripStyle value)
         {
-            ((ToolStrip)o).GripStyle = ai;
+            ((ToolStrip)toolStrip).GripStyle = value;
         }
 
-        internal static object GetItems(object o)
+        internal static object GetItems(object toolStrip)
         {
-            return ((ToolStrip)o).Items;
+            return ((ToolStrip)toolStrip).Items;
         }
 
-        internal static void AddToolStripItems(object o, object ai)
+        internal static void AddToolStripItems(object toolStripItemCollection, object items)
         {
-            ((ToolStripItemCollection)o).AddRange((ToolStripItem[])ai);
+            ((ToolStripItemCollection)toolStripItemCollection).AddRange((ToolStripItem[])items);
         }
 
-        internal static void SetLayoutStyle(object o, ToolStripLayoutStyle ai)
+        internal static void SetLayoutStyle(object toolStrip, ToolStripLayoutStyle value)
         {
-            ((ToolStrip)o).LayoutStyle = ai;
+            ((ToolStrip)toolStrip).LayoutStyle = value;
         }
 
-        internal static void SetText(object o, object ai)
+        internal static void SetText(object control, object value)
         {
-            ((Control)o).Text = (string)ai;
+            ((Control)control).Text = (string)value;
         }
 
         internal static Color GetMagentaColor()
@@ -420,256 +420,256 @@ namespace RecordManagement
             return Color.Magenta;
         }
 
-        internal static void SetImageTransparentColor(object o, Color ai)
+        internal static void SetImageTransparentColor(object toolStripItem, Color value)
         {
-            ((ToolStripItem)o).ImageTransparentColor = ai;
+            ((ToolStripItem)toolStripItem).ImageTransparentColor = value;
         }
 
-        internal static void SetItemName(object o, object ai)
+        internal static void SetItemName(object toolStripItem, object value)
         {
-            ((ToolStripItem)o).Name = (string)ai;
+            ((ToolStripItem)toolStripItem).Name = (string)value;
         }
 
-        internal static void SetItemSize(object o, Size ai)
+        internal static void SetItemSize(object toolStripItem, Size value)
         {
-            ((ToolStripItem)o).Size = ai;
+            ((ToolStripItem)toolStripItem).Size = value;
         }
 
-        internal static void SetItemText(object o, object ai)
+        internal static void SetItemText(object toolStripItem, object value)
         {
-            ((ToolStripItem)o).Text = (string)ai;
+            ((ToolStripItem)toolStripItem).Text = (string)value;
         }
 
-        internal static void AddItemClickHandler(object o, object ai)
+        internal static void AddItemClickHandler(object toolStripItem, object handler)
         {
-            ((ToolStripItem)o).Click += (EventHandler)ai;
+            ((ToolStripItem)toolStripItem).Click += (EventHandler)handler;
         }
 
-        internal static void SetAutoScaleDimensions(object o, SizeF ai)
+        internal static void SetAutoScaleDimensions(object form, SizeF value)
         {
-            ((ContainerControl)o).AutoScaleDimensions = ai;
+            ((ContainerControl)form).AutoScaleDimensions = value;
         }
 
-        internal static void SetAutoScaleMode(object o, AutoScaleMode ai)
+        internal static void SetAutoScaleMode(object form, AutoScaleMode value)
         {
-            ((ContainerControl)o).AutoScaleMode = ai;
+            ((ContainerControl)form).AutoScaleMode = value;
         }
 
-        internal static void SetClientSize(object o, Size ai)
+        internal static void SetClientSize(object form, Size value)
         {
-            ((Form)o).ClientSize = ai;
+            ((Form)form).ClientSize = value;
         }
 
-        internal static object GetControls(object o)
+        internal static object GetControls(object control)
         {
-            return ((Control)o).Controls;
+            return ((Control)control).Controls;
         }
 
-        internal static void AddControl(object o, object ai)
+        internal static void AddControl(object controls, object control)
         {
-            ((Control.ControlCollection)o).Add((Control)ai);
+            ((Control.ControlCollection)controls).Add((Control)control);
         }
 
-        internal static void SetFormBorderStyle(object o, FormBorderStyle ai)
+        internal static void SetFormBorderStyle(object form, FormBorderStyle value)
         {
-            ((CCSkinMain)o).FormBorderStyle = ai;
+            ((CCSkinMain)form).FormBorderStyle = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceObject(object o, object ai)
+        internal static object GetResourceObject(object resources, object name)
         {
-            return ((ResourceManager)o).GetObject((string)ai);
+            return ((ResourceManager)resources).GetObject((string)name);
         }
 
-        internal static void SetIcon(object o, object ai)
+        internal static void SetIcon(object form, object value)
         {
-            ((Form)o).Icon = (Icon)ai;
+            ((Form)form).Icon = (Icon)value;
         }
 
-        internal static void SetMaximizeBox(object o, bool ai)
+        internal static void SetMaximizeBox(object form, bool value)
         {
-            ((Form)o).MaximizeBox = ai;
+            ((Form)form).MaximizeBox = value;
         }
 
-        internal static void SetMinimizeBox(object o, bool ai)
+        internal static void SetMinimizeBox(object form, bool value)
         {
-            ((Form)o).MinimizeBox = ai;
+            ((Form)form).MinimizeBox = value;
         }
 
-        internal static void SetFormName(object o, object ai)
+        internal static void SetFormName(object control, object value)
         {
-            ((Control)o).Name = (string)ai;
+            ((Control)control).Name = (string)value;
         }
 
-        internal static void SetPadding(object o, Padding ai)
+        internal static void SetPadding(object form, Padding value)
         {
-            ((CCSkinMain)o).Padding = ai;
+            ((CCSkinMain)form).Padding = value;
         }
 
-        internal static void SetStartPosition(object o, FormStartPosition ai)
+        internal static void SetStartPosition(object form, FormStartPosition value)
         {
-            ((Form)o).StartPosition = ai;
+            ((Form)form).StartPosition = value;
         }
 
-        internal static void AddLoadHandler(object o, object ai)
+        internal static void AddLoadHandler(object form, object handler)
         {
-            ((Form)o).Load += (EventHandler)ai;
+            ((Form)form).Load += (EventHandler)handler;
         }
 
-        internal static void EndInitialize(object o)
+        internal static void EndInitialize(object component)
         {
-            ((ISupportInitialize)o).EndInit();
+            ((ISupportInitialize)component).EndInit();
         }
 
-        internal static void ResumeToolStripLayout(object o, bool ai)
+        internal static void ResumeToolStripLayout(object control, bool performLayout)
         {
-            ((Control)o).ResumeLayout(ai);
+            ((Control)control).ResumeLayout(performLayout);
         }
 
-        internal static void PerformControlLayout(object o)
+        internal static void PerformControlLayout(object control)
         {
-            ((Control)o).PerformLayout();
+            ((Control)control).PerformLayout();
         }
 
-        internal static void ResumeFormLayout(object o, bool ai)
+        internal static void ResumeFormLayout(object control, bool performLayout)
         {
-            ((Control)o).ResumeLayout(ai);
+            ((Control)control).ResumeLayout(performLayout);
         }
 
-        internal static void SetDataSource(object o, object ai)
+        internal static void SetDataSource(object dataGridView, object value)
         {
-            ((DataGridView)o).DataSource = ai;
+            ((DataGridView)dataGridView).DataSource = value;
         }
 
-        internal static object GetDataSet(object o)
+        internal static object GetDataSet(object repository)
         {
-            return ((DataAccess.GoodsRepository)o).QueryAll();
+            return ((DataAccess.GoodsRepository)repository).QueryAll();
         }
 
-        internal static object GetTables(object o)
+        internal static object GetTables(object dataSet)
         {
-            return ((DataSet)o).Tables;
+            return ((DataSet)dataSet).Tables;
         }
 
-        internal static object GetTableAt(object o, int ai)
+        internal static object GetTableAt(object dataTableCollection, int index)
         {
-            return ((DataTableCollection)o)[ai];
+            return ((DataTableCollection)dataTableCollection)[index];
         }
 
-        internal static void SetBindingDataSource(object o, object ai)
+        internal static void SetBindingDataSource(object bindingSource, object value)
         {
-            ((BindingSource)o).DataSource = ai;
+            ((BindingSource)bindingSource).DataSource = value;
         }
 
-        internal static void AutoResizeGridColumns(object o, DataGridViewAutoSizeColumnsMode ai)
+        internal static void AutoResizeGridColumns(object dataGridView, DataGridViewAutoSizeColumnsMode value)
         {
-            ((DataGridView)o).AutoResizeColumns(ai);
+            ((DataGridView)dataGridView).AutoResizeColumns(value);
         }
 
-        internal static object GetColumns(object o)
+        internal static object GetColumns(object dataGridView)
         {
-            return ((DataGridView)o).Columns;
+            return ((DataGridView)dataGridView).Columns;
         }
 
-        internal static object GetColumnAt(object o, int ai)
+        internal static object GetColumnAt(object dataGridViewColumnCollection, int index)
         {
-            return ((DataGridViewColumnCollection)o)[ai];
+            return ((DataGridViewColumnCollection)dataGridViewColumnCollection)[index];
         }
 
-        internal static void SetColumnVisible(object o, bool ai)
+        internal static void SetColumnVisible(object band, bool value)
         {
-            ((DataGridViewBand)o).Visible = ai;
+            ((DataGridViewBand)band).Visible = value;
         }
 
-        internal static void SetHeaderText(object o, object ai)
+        internal static void SetHeaderText(object dataGridViewColumn, object value)
         {
-            ((DataGridViewColumn)o).HeaderText = (string)ai;
+            ((DataGridViewColumn)dataGridViewColumn).HeaderText = (string)value;
         }
 
-        internal static void SetColumnWidth(object o, int ai)
+        internal static void SetColumnWidth(object dataGridViewColumn, int value)
         {
-            ((DataGridViewColumn)o).Width = ai;
+            ((DataGridViewColumn)dataGridViewColumn).Width = value;
         }
 
-        internal static object GetSelectedRows(object o)
+        internal static object GetSelectedRows(object dataGridView)
         {
-            return ((DataGridView)o).SelectedRows;
+            return ((DataGridView)dataGridView).SelectedRows;
         }
 
         /// <summary>
         /// DataGridViewSelectedRowCollection derives from BaseCollection, so this cast holds for
         /// the SelectedRows values passed in.
         /// </summary>
-        internal static int GetCount(object o)
+        internal static int GetCount(object collection)
         {
-            return ((BaseCollection)o).Count;
+            return ((BaseCollection)collection).Count;
         }
 
-        internal static object GetSelectedRowAt(object o, int ai)
+        internal static object GetSelectedRowAt(object dataGridViewSelectedRowCollection, int index)
         {
-            return ((DataGridViewSelectedRowCollection)o)[ai];
+            return ((DataGridViewSelectedRowCollection)dataGridViewSelectedRowCollection)[index];
         }
 
-        internal static object GetCells(object o)
+        internal static object GetCells(object dataGridViewRow)
         {
-            return ((DataGridViewRow)o).Cells;
+            return ((DataGridViewRow)dataGridViewRow).Cells;
         }
 
-        internal static object GetCellAt(object o, int ai)
+        internal static object GetCellAt(object dataGridViewCellCollection, int index)
         {
-            return ((DataGridViewCellCollection)o)[ai];
+            return ((DataGridViewCellCollection)dataGridViewCellCollection)[index];
         }
 
-        internal static object GetCellValue(object o)
+        internal static object GetCellValue(object dataGridViewCell)
         {
-            return ((DataGridViewCell)o).Value;
+            return ((DataGridViewCell)dataGridViewCell).Value;
         }
 
-        internal static object TrimString(object o)
+        internal static object TrimString(object text)
         {
-            return ((string)o).Trim();
+            return ((string)text).Trim();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int ParseInt(object o)
+        internal static int ParseInt(object text)
         {
             // int.Parse throws FormatException for empty or non-numeric text, and
             // OverflowException for values outside the Int32 range.
-            return int.Parse((string)o);
+            return int.Parse((string)text);
         }
 
-        internal static DialogResult ShowFormDialog(object o)
+        internal static DialogResult ShowFormDialog(object form)
         {
-            return ((Form)o).ShowDialog();
+            return ((Form)form).ShowDialog();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static DialogResult ShowMessage(object o, object ai, MessageBoxButtons aj, MessageBoxIcon ak)
+        internal static DialogResult ShowMessage(object text, object caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            return MessageBox.Show((string)o, (string)ai, aj, ak);
+            return MessageBox.Show((string)text, (string)caption, buttons, icon);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static DialogResult ShowConfirmation(object o, object ai, MessageBoxButtons aj, MessageBoxIcon ak, MessageBoxDefaultButton al)
+        internal static DialogResult ShowConfirmation(object text, object caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
         {
-            return MessageBox.Show((string)o, (string)ai, aj, ak, al);
+            return MessageBox.Show((string)text, (string)caption, buttons, icon, defaultButton);
         }
 
-        internal static bool HasRowAt(object o, int ai)
+        internal static bool DeleteGoods(object repository, int id)
         {
             // The repository's Delete result is passed straight through.
-            return ((DataAccess.GoodsRepository)o).Delete(ai);
+            return ((DataAccess.GoodsRepository)repository).Delete(id);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static DialogResult ShowError(object o)
+        internal static DialogResult ShowError(object text)
         {
-            return MessageBox.Show((string)o);
+            return MessageBox.Show((string)text);
         }
 
-        internal static void SetDialogStartPosition(object o, FormStartPosition ai)
+        internal static void SetDialogStartPosition(object form, FormStartPosition value)
         {
-            ((Form)o).StartPosition = ai;
+            ((Form)form).StartPosition = value;
         }
     }
 }

@@ -18,18 +18,18 @@ namespace ShopSetup
 			this.InitData();
 		}
 
-		private void btnCancel_Click(object o, EventArgs e)
+		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			base.DialogResult = DialogResult.Cancel;
 		}
 
-		private void btnOk_Click(object o, EventArgs e)
+		private void btnOk_Click(object sender, EventArgs e)
 		{
 			this.SaveSettings();
 			base.DialogResult = DialogResult.OK;
 		}
 
-		private void SettingsForm_FormClosing(object o, FormClosingEventArgs e)
+		private void SettingsForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// The prompt appears only for a user-initiated close after an edit. Other close
 			// reasons skip it.
@@ -313,47 +313,47 @@ namespace ShopSetup
 			this.settingRepository.Update(setting);
 		}
 
-		private void chkClearList_CheckedChanged(object o, EventArgs e)
+		private void chkClearList_CheckedChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}
 
-		private void numPrintNum_ValueChanged(object o, EventArgs e)
+		private void numPrintNum_ValueChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}
 
-		private void txtAddress_TextChanged(object o, EventArgs e)
+		private void txtAddress_TextChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}
 
-		private void txtCashier_TextChanged(object o, EventArgs e)
+		private void txtCashier_TextChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}
 
-		private void txtReserve1_TextChanged(object o, EventArgs e)
+		private void txtReserve1_TextChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}
 
-		private void txtReserve2_TextChanged(object o, EventArgs e)
+		private void txtReserve2_TextChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}
 
-		private void txtReserve3_TextChanged(object o, EventArgs e)
+		private void txtReserve3_TextChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}
 
-		private void txtShopName_TextChanged(object o, EventArgs e)
+		private void txtShopName_TextChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}
 
-		private void txtTel_TextChanged(object o, EventArgs e)
+		private void txtTel_TextChanged(object sender, EventArgs e)
 		{
 			this.isChanged = true;
 		}

@@ -82,7 +82,7 @@ namespace PointOfSale.Tests
                 DataGridView grid = Field<DataGridView>(records, "dataGridView");
                 grid.CurrentCell = grid.Rows[1].Cells[1];
 
-                Assert.True(RecordsForm.HasRowAt(Field<object>(records, "goodsRepository"), id));
+                Assert.True(RecordsForm.DeleteGoods(Field<object>(records, "goodsRepository"), id));
                 Invoke(records, "LoadData", new object[0]);
 
                 Assert.Equal(1, grid.Rows.Count);
