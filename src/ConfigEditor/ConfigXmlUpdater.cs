@@ -9,7 +9,7 @@ namespace ConfigEditor
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void UpdateAppSetting(object key, object value)
         {
-            Configuration configuration = ((Configuration)OpenUserConfiguration(ConfigurationUserLevel.None));
+            Configuration configuration = (Configuration)OpenExeConfiguration(ConfigurationUserLevel.None);
             // Removing before adding turns Add into a replace: the collection's Add would
             // otherwise merge a second value into an existing key rather than overwrite it.
             RemoveSetting(GetSettings(GetAppSettings(configuration)), key);
@@ -17,32 +17,32 @@ namespace ConfigEditor
             // Modified mode writes only the settings changed here to the executable's
             // configuration file.
             SaveConfiguration(configuration, ConfigurationSaveMode.Modified);
-            RefreshSection(((string)@"appSettings"));
+            RefreshSection("appSettings");
 
             XmlDocument document = new XmlDocument();
             // The file sits in the executable's folder. The same path is used again when saving.
-            LoadXml(document, ConcatStrings(GetStartupPath(), ((string)"\\nLocalConfig.config")));
+            LoadXml(document, ConcatStrings(GetStartupPath(), "\\nLocalConfig.config"));
             XmlNode settingsNode = (XmlNode)SelectNode(document, StringTable.ColumnNameLookup.zeRtRU3Y2L(980));
             // The key is placed between single quotes in the XPath, so it selects the first add
             // element under settingsNode whose key attribute equals the key.
-            XmlElement existing = (XmlElement)SelectNode(settingsNode, BuildKeyPath(((string)"add[@key='"), key, ((string)"']")));
+            XmlElement existing = (XmlElement)SelectNode(settingsNode, BuildKeyPath("add[@key='", key, "']"));
             // If the key is already present, only its value attribute changes and the element
             // keeps its place; otherwise a new entry is appended after the existing ones.
             if (existing != null)
             {
-                SetAttribute2(existing, ((string)"value"), value);
+                SetAttribute(existing, "value", value);
             }
             else
             {
-                XmlElement added = (XmlElement)CreateElement2(document, ((string)"add"));
+                XmlElement added = (XmlElement)CreateElement(document, "add");
                 // The new element gets both the key attribute and the value attribute, so later
                 // lookups through the XPath above can find it.
-                SetAttribute2(added, StringTable.ColumnNameLookup.zeRtRU3Y2L(1070), key);
-                SetAttribute2(added, ((string)"value"), value);
+                SetAttribute(added, StringTable.ColumnNameLookup.zeRtRU3Y2L(1070), key);
+                SetAttribute(added, "value", value);
                 AppendNode(settingsNode, added);
             }
             // The whole document is written back, including entries this method did not touch.
-            SaveXml(document, ConcatStrings(GetStartupPath(), ((string)"\\nLocalConfig.config")));
+            SaveXml(document, ConcatStrings(GetStartupPath(), "\\nLocalConfig.config"));
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -52,7 +52,7 @@ namespace ConfigEditor
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object OpenUserConfiguration(ConfigurationUserLevel level)
+        internal static object OpenExeConfiguration(ConfigurationUserLevel level)
         {
             return ConfigurationManager.OpenExeConfiguration(level);
         }
@@ -106,10 +106,10 @@ namespace ConfigEditor
         internal static object BuildKeyPath(object prefix, object key, object suffix) => string.Concat((string)prefix, (string)key, (string)suffix);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetAttribute2(object element, object name, object value) => ((XmlElement)element).SetAttribute((string)name, (string)value);
+        internal static void SetAttribute(object element, object name, object value) => ((XmlElement)element).SetAttribute((string)name, (string)value);
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object CreateElement2(object document, object name) => ((XmlDocument)document).CreateElement((string)name);
+        internal static object CreateElement(object document, object name) => ((XmlDocument)document).CreateElement((string)name);
 
         /// <summary>
         /// Returns the appended node.
