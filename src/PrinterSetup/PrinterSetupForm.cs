@@ -41,8 +41,8 @@ namespace PrinterSetup
             {
                 // The flag is written before the name; LoadPrinters reads the name only when this
                 // flag matches.
-                ConfigEditor.ConfigXmlUpdater.UpdateAppSetting(ResourceText.StringTable.zeRtRU3Y2L(0x1f52), ResourceText.StringTable.zeRtRU3Y2L(0x15d8));
-                ConfigEditor.ConfigXmlUpdater.UpdateAppSetting(ResourceText.StringTable.zeRtRU3Y2L(0x1f70), this.printerComboBox.SelectedItem.ToString());
+                ConfigEditor.ConfigXmlUpdater.UpdateAppSetting(ResourceText.StringTable.zeRtRU3Y2L(8018), ResourceText.StringTable.zeRtRU3Y2L(5592));
+                ConfigEditor.ConfigXmlUpdater.UpdateAppSetting(ResourceText.StringTable.zeRtRU3Y2L(8048), this.printerComboBox.SelectedItem.ToString());
             }
             base.DialogResult = DialogResult.OK;
         }
@@ -59,52 +59,52 @@ namespace PrinterSetup
             base.SuspendLayout();
             this.printerComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
             this.printerComboBox.FormattingEnabled = true;
-            this.printerComboBox.Location = new Point(0x19, 0x3f);
-            this.printerComboBox.Name = ResourceText.StringTable.zeRtRU3Y2L(0x1f88);
-            this.printerComboBox.Size = new Size(0xf4, 20);
+            this.printerComboBox.Location = new Point(25, 63);
+            this.printerComboBox.Name = ResourceText.StringTable.zeRtRU3Y2L(8072);
+            this.printerComboBox.Size = new Size(244, 20);
             this.printerComboBox.TabIndex = 0;
             this.promptLabel.AutoSize = true;
-            this.promptLabel.Location = new Point(0x17, 0x23);
-            this.promptLabel.Name = ResourceText.StringTable.zeRtRU3Y2L(0x1770);
-            this.promptLabel.Size = new Size(0x65, 12);
+            this.promptLabel.Location = new Point(23, 35);
+            this.promptLabel.Name = ResourceText.StringTable.zeRtRU3Y2L(6000);
+            this.promptLabel.Size = new Size(101, 12);
             this.promptLabel.TabIndex = 1;
-            this.promptLabel.Text = ResourceText.StringTable.zeRtRU3Y2L(0x1fa2);
+            this.promptLabel.Text = ResourceText.StringTable.zeRtRU3Y2L(8098);
             this.warningLabel.AutoSize = true;
             this.warningLabel.ForeColor = Color.Red;
-            this.warningLabel.Location = new Point(0x13, 0x73);
-            this.warningLabel.Name = ResourceText.StringTable.zeRtRU3Y2L(0x17ac);
-            this.warningLabel.Size = new Size(0x101, 12);
+            this.warningLabel.Location = new Point(19, 115);
+            this.warningLabel.Name = ResourceText.StringTable.zeRtRU3Y2L(6060);
+            this.warningLabel.Size = new Size(257, 12);
             this.warningLabel.TabIndex = 2;
-            this.warningLabel.Text = ResourceText.StringTable.zeRtRU3Y2L(0x1fb6);
-            this.okButton.Location = new Point(0x63, 0xa1);
-            this.okButton.Name = ResourceText.StringTable.zeRtRU3Y2L(0x1d1a);
-            this.okButton.Size = new Size(0x4b, 0x17);
+            this.warningLabel.Text = ResourceText.StringTable.zeRtRU3Y2L(8118);
+            this.okButton.Location = new Point(99, 161);
+            this.okButton.Name = ResourceText.StringTable.zeRtRU3Y2L(7450);
+            this.okButton.Size = new Size(75, 23);
             this.okButton.TabIndex = 3;
-            this.okButton.Text = ResourceText.StringTable.zeRtRU3Y2L(0x1d28);
+            this.okButton.Text = ResourceText.StringTable.zeRtRU3Y2L(7464);
             this.okButton.UseVisualStyleBackColor = true;
             this.okButton.Click += new EventHandler(this.OkButton_Click);
-            this.cancelButton.Location = new Point(0xbd, 0xa1);
-            this.cancelButton.Name = ResourceText.StringTable.zeRtRU3Y2L(0x1d32);
-            this.cancelButton.Size = new Size(0x4b, 0x17);
+            this.cancelButton.Location = new Point(189, 161);
+            this.cancelButton.Name = ResourceText.StringTable.zeRtRU3Y2L(7474);
+            this.cancelButton.Size = new Size(75, 23);
             this.cancelButton.TabIndex = 4;
-            this.cancelButton.Text = ResourceText.StringTable.zeRtRU3Y2L(0x1d48);
+            this.cancelButton.Text = ResourceText.StringTable.zeRtRU3Y2L(7496);
             this.cancelButton.UseVisualStyleBackColor = true;
             this.cancelButton.Click += new EventHandler(this.CancelButton_Click);
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x124, 0xcf);
+            base.ClientSize = new Size(292, 207);
             base.Controls.Add(this.cancelButton);
             base.Controls.Add(this.okButton);
             base.Controls.Add(this.warningLabel);
             base.Controls.Add(this.promptLabel);
             base.Controls.Add(this.printerComboBox);
             base.FormBorderStyle = FormBorderStyle.FixedSingle;
-            base.Icon = (Icon) manager.GetObject(ResourceText.StringTable.zeRtRU3Y2L(0x1858));
+            base.Icon = (Icon) manager.GetObject(ResourceText.StringTable.zeRtRU3Y2L(6232));
             base.MaximizeBox = false;
             base.MinimizeBox = false;
-            base.Name = ResourceText.StringTable.zeRtRU3Y2L(0x1fe4);
+            base.Name = ResourceText.StringTable.zeRtRU3Y2L(8164);
             base.StartPosition = FormStartPosition.CenterParent;
-            this.Text = ResourceText.StringTable.zeRtRU3Y2L(0x200a);
+            this.Text = ResourceText.StringTable.zeRtRU3Y2L(8202);
             base.Load += new EventHandler(this.PrinterSetupForm_Load);
             base.ResumeLayout(false);
             base.PerformLayout();
@@ -113,26 +113,25 @@ namespace PrinterSetup
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadPrinters()
         {
-            string configured = ConfigurationManager.AppSettings[ResourceText.StringTable.zeRtRU3Y2L(0x1f52)];
-            string str = "";
+            string configured = ConfigurationManager.AppSettings[ResourceText.StringTable.zeRtRU3Y2L(8018)];
+            string printerName = "";
             // The saved printer name is used only when the flag setting equals the same value the
             // OK handler writes; otherwise the system default printer is preselected.
-            bool flag = configured == ResourceText.StringTable.zeRtRU3Y2L(0x15d8);
-            if (flag)
+            if (configured == ResourceText.StringTable.zeRtRU3Y2L(5592))
             {
-                str = ConfigurationManager.AppSettings[ResourceText.StringTable.zeRtRU3Y2L(0x1f70)];
+                printerName = ConfigurationManager.AppSettings[ResourceText.StringTable.zeRtRU3Y2L(8048)];
             }
             else
             {
                 PrintDocument document = new PrintDocument();
-                str = document.PrinterSettings.PrinterName;
+                printerName = document.PrinterSettings.PrinterName;
             }
             // If the preferred name matches no installed printer, or the setting is absent,
             // nothing is selected and SelectedItem stays null.
             foreach (string current in PrinterSettings.InstalledPrinters)
             {
                 this.printerComboBox.Items.Add(current);
-                if (current == str)
+                if (current == printerName)
                 {
                     this.printerComboBox.SelectedIndex = this.printerComboBox.Items.IndexOf(current);
                 }
