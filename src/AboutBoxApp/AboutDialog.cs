@@ -51,9 +51,9 @@ namespace AboutBoxApp
         {
             // The lookup is on the assembly that contains this dialog, not the entry program. If
             // the dialog moves into a library, it reports that library's metadata.
-            object[] attributes = (object[])GetCustomAttributes2(GetExecutingAssembly(),
-                                                                 GetTypeFromHandle(typeof(System.Reflection.AssemblyCompanyAttribute).TypeHandle),
-                                                                 false);
+            object[] attributes = (object[])GetCustomAttributes(GetExecutingAssembly(),
+                                                                GetTypeFromHandle(typeof(System.Reflection.AssemblyCompanyAttribute).TypeHandle),
+                                                                false);
             if (attributes.Length == 0)
             {
                 return "";
@@ -70,9 +70,9 @@ namespace AboutBoxApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         public String GetAssemblyCopyright()
         {
-            object[] attributes = (object[])GetCustomAttributes2(GetExecutingAssembly(),
-                                                                 GetTypeFromHandle(typeof(System.Reflection.AssemblyCopyrightAttribute).TypeHandle),
-                                                                 false);
+            object[] attributes = (object[])GetCustomAttributes(GetExecutingAssembly(),
+                                                                GetTypeFromHandle(typeof(System.Reflection.AssemblyCopyrightAttribute).TypeHandle),
+                                                                false);
             if (attributes.Length == 0)
             {
                 return "";
@@ -87,9 +87,9 @@ namespace AboutBoxApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         public String GetAssemblyDescription()
         {
-            object[] attributes = (object[])GetCustomAttributes2(GetExecutingAssembly(),
-                                                                 GetTypeFromHandle(typeof(System.Reflection.AssemblyDescriptionAttribute).TypeHandle),
-                                                                 false);
+            object[] attributes = (object[])GetCustomAttributes(GetExecutingAssembly(),
+                                                                GetTypeFromHandle(typeof(System.Reflection.AssemblyDescriptionAttribute).TypeHandle),
+                                                                false);
             if (attributes.Length == 0)
             {
                 return "";
@@ -104,9 +104,9 @@ namespace AboutBoxApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         public String GetAssemblyProduct()
         {
-            object[] attributes = (object[])GetCustomAttributes2(GetExecutingAssembly(),
-                                                                 GetTypeFromHandle(typeof(System.Reflection.AssemblyProductAttribute).TypeHandle),
-                                                                 false);
+            object[] attributes = (object[])GetCustomAttributes(GetExecutingAssembly(),
+                                                                GetTypeFromHandle(typeof(System.Reflection.AssemblyProductAttribute).TypeHandle),
+                                                                false);
             if (attributes.Length == 0)
             {
                 return "";
@@ -122,9 +122,9 @@ namespace AboutBoxApp
         [MethodImpl(MethodImplOptions.NoInlining)]
         public String GetAssemblyTitle()
         {
-            object[] attributes = (object[])GetCustomAttributes2(GetExecutingAssembly(),
-                                                                 GetTypeFromHandle(typeof(System.Reflection.AssemblyTitleAttribute).TypeHandle),
-                                                                 false);
+            object[] attributes = (object[])GetCustomAttributes(GetExecutingAssembly(),
+                                                                GetTypeFromHandle(typeof(System.Reflection.AssemblyTitleAttribute).TypeHandle),
+                                                                false);
             if (attributes.Length != 0)
             {
                 System.Reflection.AssemblyTitleAttribute titleAttribute = (System.Reflection.AssemblyTitleAttribute)attributes[0];
@@ -485,8 +485,8 @@ namespace AboutBoxApp
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static Object GetCustomAttributes2(Object assembly, Type attributeType,
-                                                    Boolean inherit)
+        internal static Object GetCustomAttributes(Object assembly, Type attributeType,
+                                                   Boolean inherit)
         {
             return
                 ((System.Reflection.Assembly)assembly).GetCustomAttributes(attributeType, inherit);

@@ -19,9 +19,9 @@ namespace Cipher
         {
             string result;
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-            byte[] inputBytes = (byte[])System.Text.Encoding.Default.GetBytes((String)text);
-            des.Key = (byte[])System.Text.ASCIIEncoding.ASCII.GetBytes(FormsAuthentication.HashPasswordForStoringInConfigFile((String)key, "MD5").Substring(0, 8));
-            des.IV = (byte[])System.Text.ASCIIEncoding.ASCII.GetBytes(FormsAuthentication.HashPasswordForStoringInConfigFile((String)key, "MD5").Substring(0, 8));
+            byte[] inputBytes = System.Text.Encoding.Default.GetBytes((String)text);
+            des.Key = System.Text.ASCIIEncoding.ASCII.GetBytes(FormsAuthentication.HashPasswordForStoringInConfigFile((String)key, "MD5").Substring(0, 8));
+            des.IV = System.Text.ASCIIEncoding.ASCII.GetBytes(FormsAuthentication.HashPasswordForStoringInConfigFile((String)key, "MD5").Substring(0, 8));
             MemoryStream memoryStream = new MemoryStream();
             CryptoStream cryptoStream = new CryptoStream(memoryStream, des.CreateEncryptor(), CryptoStreamMode.Write);
 

@@ -247,7 +247,7 @@ namespace ShopSetup
 
 		private void LoadSetting()
 		{
-			Setting setting = (Setting)this.settingRepository.GetById(1);
+			Setting setting = this.settingRepository.GetById(1);
 			this.txtShopName.Text = setting.strShopName;
 			this.txtCashier.Text = setting.strCashier;
 			this.txtAddress.Text = setting.strAddress;

@@ -6,7 +6,7 @@ namespace Startup
 {
     static class Program
     {
-        private static object instanceMutex;
+        private static Mutex instanceMutex;
         /// <summary>
         /// 应用程序的主入口点。
         /// </summary>
@@ -19,7 +19,7 @@ namespace Startup
             Application.SetCompatibleTextRenderingDefault(false);
 
             instanceMutex = new Mutex(true, System.Diagnostics.Process.GetCurrentProcess().ProcessName);
-            isFirstInstance = ((Mutex)instanceMutex).WaitOne(0, false);
+            isFirstInstance = instanceMutex.WaitOne(0, false);
             // if 启动过了不启动第2窗体
             if (isFirstInstance != true)
             {
