@@ -106,7 +106,7 @@ namespace DataAccess
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Goods GetCachedById(int id)
         {
-            string cacheKey = (string)ConcatKey(StringTable.ColumnNameLookup.zeRtRU3Y2L(1554), (object)id);
+            string cacheKey = (string)ConcatKey(StringTable.ColumnNameLookup.zeRtRU3Y2L(1554), id);
             object cached = GetCache(cacheKey);
             // Only a miss reaches the store; a cached value is returned as-is, even once the
             // underlying row has changed.
@@ -125,7 +125,7 @@ namespace DataAccess
                         // gives an absolute expiry 30 minutes after DateTime.Now, and
                         // TimeSpan.Zero turns off sliding expiry.
                         int minutes = GetConfigInt(StringTable.ColumnNameLookup.zeRtRU3Y2L(1580));
-                        SetCache(cacheKey, cached, GetNow().AddMinutes((double)minutes), TimeSpan.Zero);
+                        SetCache(cacheKey, cached, GetNow().AddMinutes(minutes), TimeSpan.Zero);
                     }
                 }
                 catch
@@ -133,8 +133,7 @@ namespace DataAccess
                 }
             }
 
-            Goods goods = (Goods)cached;
-            return goods;
+            return (Goods)cached;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ConcatKey(object prefix, object id)
@@ -171,7 +170,7 @@ namespace DataAccess
         public List<Goods> QueryGoods(string strWhere)
         {
             // Only the first table of the result set is converted; any further tables are ignored.
-            DataSet dataSet = ((SqliteGoodsRepository)repository).SearchGoods(strWhere);
+            DataSet dataSet = repository.SearchGoods(strWhere);
             return ToGoodsList(dataSet.Tables[0]);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -570,8 +570,7 @@ namespace PointOfSale
                 PosPrinterDriver.FeedLine();
             }
 
-            DateTime printTime = GetNow();
-            PosPrinterDriver.StandardTextOut(printTime.ToString(), 20, 1, 1, driver.ReservedFlagB, driver.ReservedFlagC);
+            PosPrinterDriver.StandardTextOut(GetNow().ToString(), 20, 1, 1, driver.ReservedFlagB, driver.ReservedFlagC);
             PosPrinterDriver.FeedLine();
             // The three extra lines print on every receipt unless the licence type read at startup
             // equals 7.
@@ -623,7 +622,7 @@ namespace PointOfSale
 
             try
             {
-                ParseAmount(((TextBox)sender).Text.ToString());
+                ParseAmount(((TextBox)sender).Text);
             }
             catch
             {
@@ -642,7 +641,7 @@ namespace PointOfSale
                 return;
             try
             {
-                ParseAmount(((TextBox)sender).Text.ToString());
+                ParseAmount(((TextBox)sender).Text);
             }
             catch
             {
