@@ -12,25 +12,25 @@ namespace ConfigLookup
         {
             // The default comes from the string table, not from configuration, yet is still
             // decrypted when the flag is set.
-            string text = StringTable.ColumnNameLookup.zeRtRU3Y2L(5604);
-            string text2 = ConfigurationManager.AppSettings[StringTable.ColumnNameLookup.zeRtRU3Y2L(5556)];
-            if (text2 == StringTable.ColumnNameLookup.zeRtRU3Y2L(5592))
+            string value = StringTable.ColumnNameLookup.zeRtRU3Y2L(5604);
+            string protectionFlag = ConfigurationManager.AppSettings[StringTable.ColumnNameLookup.zeRtRU3Y2L(5556)];
+            if (protectionFlag == StringTable.ColumnNameLookup.zeRtRU3Y2L(5592))
             {
-                text = (string)Cipher.PasswordCipher.DecryptText(text);
+                value = Cipher.PasswordCipher.DecryptText(value);
             }
-            return text;
+            return value;
         }
 
         public static string ResolveSetting(object key)
         {
             // A missing key yields null, which is passed on to DecryptText when the flag is set.
-            string text = ConfigurationManager.AppSettings[(string)key];
-            string text2 = ConfigurationManager.AppSettings[StringTable.ColumnNameLookup.zeRtRU3Y2L(5556)];
-            if (text2 == StringTable.ColumnNameLookup.zeRtRU3Y2L(5592))
+            string value = ConfigurationManager.AppSettings[(string)key];
+            string protectionFlag = ConfigurationManager.AppSettings[StringTable.ColumnNameLookup.zeRtRU3Y2L(5556)];
+            if (protectionFlag == StringTable.ColumnNameLookup.zeRtRU3Y2L(5592))
             {
-                text = (string)Cipher.PasswordCipher.DecryptText(text);
+                value = Cipher.PasswordCipher.DecryptText(value);
             }
-            return text;
+            return value;
         }
     }
 }
